@@ -1,0 +1,7 @@
+using System.Runtime.InteropServices;
+
+namespace ZENLELIO.MTB.Api
+{
+    [ComVisible(false)]
+    public delegate void MTBApoTomeGridChangedHandler(double grid);
+}

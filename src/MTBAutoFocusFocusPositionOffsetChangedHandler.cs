@@ -1,0 +1,8 @@
+using System.Collections;
+using System.Runtime.InteropServices;
+
+namespace ZENLELIO.MTB.Api
+{
+    [ComVisible(false)]
+    public delegate void MTBAutoFocusFocusPositionOffsetChangedHandler(Hashtable offset);
+}

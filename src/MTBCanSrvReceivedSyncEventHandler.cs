@@ -1,0 +1,8 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace ZENLELIO.MTB.Api
+{
+    [ComVisible(false)]
+    public delegate void MTBCanSrvReceivedSyncEventHandler(Object vData, short PID);
+}
