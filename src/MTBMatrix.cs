@@ -219,5 +219,23 @@ namespace ZENLELIO.MTB.Api
                 }
             }
         }
+
+        /// <summary>
+        /// Writes an XML object: one Row element for each row, holding its values separated by ','.
+        /// </summary>
+        public void WriteXml ( System.Xml.XmlWriter writer )
+        {
+            for ( int r = 0; r < RowCount; r++ )
+            {
+                string[] ZeileDaten = new string[ColumnCount];
+                for ( int c = 0; c < ColumnCount; c++ )
+                {
+                    // "R" keeps every digit of a floating point value, so that ReadXml gets it back unchanged
+                    T value = innerData[r, c];
+                    ZeileDaten[c] = value is double d ? d.ToString( "R" ) : value is float f ? f.ToString( "R" ) : Convert.ToString( value );
+                }
+                writer.WriteElementString( "Row", string.Join( ",", ZeileDaten ) );
+            }
+        }
     }
 }

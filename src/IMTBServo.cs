@@ -1,0 +1,9 @@
+namespace ZENLELIO.MTB.Api
+{
+    /// <summary>
+    /// A motorized servo axis.
+    /// </summary>
+    public interface IMTBServo : IMTBMove
+    {
+    }
+}
