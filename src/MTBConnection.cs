@@ -105,10 +105,13 @@ namespace ZENLELIO.MTB.Api
                     properties["authorizedGroup"] = "Everyone";
                     properties["typeFilterLevel"] = "Full";
 
-                    var clientProvider = new BinaryClientFormatterSinkProvider( properties, null ) {
+                    var formatterProperties = new Hashtable();
+                    formatterProperties["typeFilterLevel"] = "Full";
+
+                    var clientProvider = new BinaryClientFormatterSinkProvider( formatterProperties, null ) {
                         Next = new MTBClientChannelSinkProvider( properties, null )
                     };
-                    var serverProvider = new BinaryServerFormatterSinkProvider( properties, null ) {
+                    var serverProvider = new BinaryServerFormatterSinkProvider( formatterProperties, null ) {
                         Next = new MTBServerChannelSinkProvider( properties, null )
                     };
 
