@@ -58,19 +58,19 @@ namespace ZENLELIO.MTB.Api
             // The local delegate list is kept even while unadvised, so Advise can register the
             // server side later if any handler exists.
             m_MTBErrorEvent += value;
-            // This branch is only taken while advised. Each handler added here attaches one more
+            // This branch is only taken while advised. The first handler added here attaches the
             // OnMTBError registration at the server.
-            if (m_ServerInstance != null)
+            if (m_ServerInstance != null && m_MTBErrorEvent == value)
                m_ServerInstance.MTBErrorEvent += new MTBBaseErrorHandler(OnMTBError); 
          }
          remove
          {
-            // The removal mirrors add: one local handler removed means one server registration
-            // removed, which keeps the two counts paired.
+            // The removal mirrors add: removing the last local handler removes the server
+            // registration.
             m_MTBErrorEvent -= value;
             // Removing a newly created delegate works because delegate equality compares target
             // and method, not instance identity.
-            if (m_ServerInstance != null)
+            if (m_ServerInstance != null && m_MTBErrorEvent == null)
                m_ServerInstance.MTBErrorEvent -= new MTBBaseErrorHandler(OnMTBError); 
          }
       }
@@ -83,18 +83,18 @@ namespace ZENLELIO.MTB.Api
       {
          add
          {
-            // This follows the same pairing rule as MTBErrorEvent: one local handler goes with one
-            // server registration while advised.
+            // This follows the same rule as MTBErrorEvent: while advised, the server registration
+            // exists as long as there is a local handler.
             m_MTBLockingChangedEvent += value;
-            if (m_ServerInstance != null)
+            if (m_ServerInstance != null && m_MTBLockingChangedEvent == value)
                m_ServerInstance.MTBLockingChangedEvent += new MTBBaseLockingChangedHandler(OnMTBLockingChanged);
          }
          remove
          {
-            // Removing a handler that was never added leaves the list unchanged, yet one server
-            // registration is still removed.
+            // Removing a handler that was never added leaves the list unchanged, and the server
+            // registration stays while other handlers remain.
             m_MTBLockingChangedEvent -= value;
-            if (m_ServerInstance != null)
+            if (m_ServerInstance != null && m_MTBLockingChangedEvent == null)
                m_ServerInstance.MTBLockingChangedEvent -= new MTBBaseLockingChangedHandler(OnMTBLockingChanged);
          }
       }
@@ -110,13 +110,13 @@ namespace ZENLELIO.MTB.Api
             // The local list is the source Advise checks before it registers
             // OnMTBMonitoringChanged at the server.
             m_MTBMonitoringChangedEvent += value;
-            if (m_ServerInstance != null)
+            if (m_ServerInstance != null && m_MTBMonitoringChangedEvent == value)
                m_ServerInstance.MTBMonitoringChangedEvent += new MTBBaseMonitoringChangedHandler(OnMTBMonitoringChanged);
          }
          remove
          {
             m_MTBMonitoringChangedEvent -= value;
-            if (m_ServerInstance != null)
+            if (m_ServerInstance != null && m_MTBMonitoringChangedEvent == null)
                m_ServerInstance.MTBMonitoringChangedEvent -= new MTBBaseMonitoringChangedHandler(OnMTBMonitoringChanged);
          }
       }
@@ -132,13 +132,13 @@ namespace ZENLELIO.MTB.Api
             // The local list is kept regardless of advise state. The server side is attached only
             // while m_ServerInstance is set.
             m_MTBBusyChangedEvent += value;
-            if (m_ServerInstance != null)
+            if (m_ServerInstance != null && m_MTBBusyChangedEvent == value)
                m_ServerInstance.MTBBusyChangedEvent += new MTBBaseBusyChangedHandler(OnMTBBusyChanged);
          }
          remove
          {
             m_MTBBusyChangedEvent -= value;
-            if (m_ServerInstance != null)
+            if (m_ServerInstance != null && m_MTBBusyChangedEvent == null)
                m_ServerInstance.MTBBusyChangedEvent -= new MTBBaseBusyChangedHandler(OnMTBBusyChanged);
          }
       }
@@ -362,17 +362,17 @@ namespace ZENLELIO.MTB.Api
       {
          add
          {
-            // This is the same local-list-plus-server pairing used by the other sinks.
+            // This is the same local-list-plus-server rule used by the other sinks.
             m_MTBConfigChanged += value;
             // This branch only runs while advised. Otherwise Advise registers OnMTBConfigChanged
             // later if the list is non-empty.
-            if (m_ServerInstance != null)
+            if (m_ServerInstance != null && m_MTBConfigChanged == value)
                m_ServerInstance.MTBConfigChanged += new MTBRootConfigChangedHandler(OnMTBConfigChanged); 
          }
          remove
          {
             m_MTBConfigChanged -= value;
-            if (m_ServerInstance != null)
+            if (m_ServerInstance != null && m_MTBConfigChanged == null)
                m_ServerInstance.MTBConfigChanged -= new MTBRootConfigChangedHandler(OnMTBConfigChanged); 
          }
       }
@@ -517,13 +517,13 @@ namespace ZENLELIO.MTB.Api
          {
             // The local list always changes; the server registration changes only while advised.
             m_MTBPositionChangedEvent += value;
-            if (m_ServerInstance != null)
+            if (m_ServerInstance != null && m_MTBPositionChangedEvent == value)
                m_ServerInstance.MTBPositionChangedEvent += new MTBChangerPositionChangedHandler(OnPositionChanged);
          }
          remove
          {
             m_MTBPositionChangedEvent -= value;
-            if (m_ServerInstance != null)
+            if (m_ServerInstance != null && m_MTBPositionChangedEvent == null)
                m_ServerInstance.MTBPositionChangedEvent -= new MTBChangerPositionChangedHandler(OnPositionChanged);
          }
       }
@@ -537,15 +537,15 @@ namespace ZENLELIO.MTB.Api
          add
          {
             m_MTBTargetPositionChangedEvent += value;
-            // Each add while advised adds one server registration, which is matched by the remove
-            // accessor.
-            if (m_ServerInstance != null)
+            // While advised, the first add attaches the server registration, and the remove of the
+            // last handler detaches it.
+            if (m_ServerInstance != null && m_MTBTargetPositionChangedEvent == value)
                m_ServerInstance.MTBTargetPositionChangedEvent += new MTBChangerTargetPositionChangedHandler(OnTargetPositionChanged);
          }
          remove
          {
             m_MTBTargetPositionChangedEvent -= value;
-            if (m_ServerInstance != null)
+            if (m_ServerInstance != null && m_MTBTargetPositionChangedEvent == null)
                m_ServerInstance.MTBTargetPositionChangedEvent -= new MTBChangerTargetPositionChangedHandler(OnTargetPositionChanged);
          }
       }
@@ -560,13 +560,13 @@ namespace ZENLELIO.MTB.Api
          {
             m_MTBPositionSettledEvent += value;
             // The server is subscribed to OnPositionSettled alongside the local handler list.
-            if (m_ServerInstance != null)
+            if (m_ServerInstance != null && m_MTBPositionSettledEvent == value)
                m_ServerInstance.MTBPositionSettledEvent += new MTBChangerPositionSettledHandler(OnPositionSettled);
          }
          remove
          {
             m_MTBPositionSettledEvent -= value;
-            if (m_ServerInstance != null)
+            if (m_ServerInstance != null && m_MTBPositionSettledEvent == null)
                m_ServerInstance.MTBPositionSettledEvent -= new MTBChangerPositionSettledHandler(OnPositionSettled);
          }
       }
@@ -580,14 +580,14 @@ namespace ZENLELIO.MTB.Api
          add
          {
             m_MTBElementConfigurationChangedEvent += value;
-            // Parameterless events follow the same pairing as the others.
-            if (m_ServerInstance != null)
+            // Parameterless events follow the same rule as the others.
+            if (m_ServerInstance != null && m_MTBElementConfigurationChangedEvent == value)
                m_ServerInstance.MTBElementConfigurationChangedEvent += new MTBChangerElementConfigurationChangedHandler(OnElementConfigurationChanged);
          }
          remove
          {
             m_MTBElementConfigurationChangedEvent -= value;
-            if (m_ServerInstance != null)
+            if (m_ServerInstance != null && m_MTBElementConfigurationChangedEvent == null)
                m_ServerInstance.MTBElementConfigurationChangedEvent -= new MTBChangerElementConfigurationChangedHandler(OnElementConfigurationChanged);
          }
       }
@@ -602,13 +602,13 @@ namespace ZENLELIO.MTB.Api
          {
             m_MTBElementConfigurationFinishedEvent += value;
             // This keeps the server registration in step with the local list while advised.
-            if (m_ServerInstance != null)
+            if (m_ServerInstance != null && m_MTBElementConfigurationFinishedEvent == value)
                m_ServerInstance.MTBElementConfigurationFinishedEvent += new MTBChangerElementConfigurationFinishedHandler(OnElementConfigurationFinished);
          }
          remove
          {
             m_MTBElementConfigurationFinishedEvent -= value;
-            if (m_ServerInstance != null)
+            if (m_ServerInstance != null && m_MTBElementConfigurationFinishedEvent == null)
                m_ServerInstance.MTBElementConfigurationFinishedEvent -= new MTBChangerElementConfigurationFinishedHandler(OnElementConfigurationFinished);
          }
       }
@@ -836,13 +836,13 @@ namespace ZENLELIO.MTB.Api
             // The local list is kept, and the server is subscribed to OnOilStopChanged only while
             // advised.
             m_MTBOilStopChangedEvent += value;
-            if (m_ServerInstance != null)
+            if (m_ServerInstance != null && m_MTBOilStopChangedEvent == value)
                m_ServerInstance.MTBOilStopChangedEvent += new MTBObjectiveChangerOilStopChangedHandler(OnOilStopChanged);
          }
          remove
          {
             m_MTBOilStopChangedEvent -= value;
-            if (m_ServerInstance != null)
+            if (m_ServerInstance != null && m_MTBOilStopChangedEvent == null)
                m_ServerInstance.MTBOilStopChangedEvent -= new MTBObjectiveChangerOilStopChangedHandler(OnOilStopChanged);
          }
       }
@@ -1037,16 +1037,16 @@ namespace ZENLELIO.MTB.Api
       {
          add
          {
-            // This follows the same pairing rule: the local list always changes, and the server
-            // side changes only while advised.
+            // This follows the same rule: the local list always changes, and the server side
+            // changes only while advised, with the first and the last handler.
             m_MTBConnectionPossibleEvent += value;
-            if (m_ServerInstance!=null)
+            if (m_ServerInstance!=null && m_MTBConnectionPossibleEvent == value)
                m_ServerInstance.MTBConnectionPossibleEvent += new MTBConnectionPossibleHandler(OnConnectionPossible);
          }
          remove
          {
             m_MTBConnectionPossibleEvent -= value;
-            if (m_ServerInstance != null)
+            if (m_ServerInstance != null && m_MTBConnectionPossibleEvent == null)
                m_ServerInstance.MTBConnectionPossibleEvent -= new MTBConnectionPossibleHandler(OnConnectionPossible);
          }
       }
@@ -1059,16 +1059,16 @@ namespace ZENLELIO.MTB.Api
       {
          add
          {
-            // While advised, this adds one OnConfigurationMismatch registration at the server per
-            // handler.
+            // While advised, the first handler adds the OnConfigurationMismatch registration at the
+            // server.
             m_MTBConfigMismatchEvent += value;
-            if (m_ServerInstance != null)
+            if (m_ServerInstance != null && m_MTBConfigMismatchEvent == value)
                m_ServerInstance.MTBConfigMismatchEvent += new MTBConfigMismatchHandler(OnConfigurationMismatch);
          }
          remove
          {
             m_MTBConfigMismatchEvent -= value;
-            if (m_ServerInstance != null)
+            if (m_ServerInstance != null && m_MTBConfigMismatchEvent == null)
                m_ServerInstance.MTBConfigMismatchEvent -= new MTBConfigMismatchHandler(OnConfigurationMismatch);
          }
       }
@@ -1081,15 +1081,15 @@ namespace ZENLELIO.MTB.Api
       {
          add
          {
-            // Keeps the server registration paired with the local handler.
+            // Keeps one server registration while there is a local handler.
             m_MTBLoggingLevelChangedEvent += value;
-            if (m_ServerInstance != null)
+            if (m_ServerInstance != null && m_MTBLoggingLevelChangedEvent == value)
                m_ServerInstance.MTBLoggingLevelChangedEvent += new MTBLoggingLevelChangedEventHandler(OnLoggingLevelChanged);
          }
          remove
          {
             m_MTBLoggingLevelChangedEvent -= value;
-            if (m_ServerInstance != null)
+            if (m_ServerInstance != null && m_MTBLoggingLevelChangedEvent == null)
                m_ServerInstance.MTBLoggingLevelChangedEvent -= new MTBLoggingLevelChangedEventHandler(OnLoggingLevelChanged);
          }
       }
@@ -1102,16 +1102,16 @@ namespace ZENLELIO.MTB.Api
       {
          add
          {
-            // The server-logger messages are forwarded through OnMTBServerLoggerEvent with the
-            // same pairing.
+            // The server-logger messages are forwarded through OnMTBServerLoggerEvent by the
+            // same rule.
             m_MTBServerLoggerEvent += value;
-            if (m_ServerInstance != null)
+            if (m_ServerInstance != null && m_MTBServerLoggerEvent == value)
                m_ServerInstance.MTBServerLoggerEvent += new MTBServerLoggerEventHandler(OnMTBServerLoggerEvent);
          }
          remove
          {
             m_MTBServerLoggerEvent -= value;
-            if (m_ServerInstance != null)
+            if (m_ServerInstance != null && m_MTBServerLoggerEvent == null)
                m_ServerInstance.MTBServerLoggerEvent -= new MTBServerLoggerEventHandler(OnMTBServerLoggerEvent);
          }
       }
@@ -1124,15 +1124,15 @@ namespace ZENLELIO.MTB.Api
       {
          add
          {
-            // Each added handler adds one OnMTBConnectionFailedEvent registration while advised.
+            // The first added handler adds the OnMTBConnectionFailedEvent registration while advised.
             m_MTBConnectionFailedEvent += value;
-            if (m_ServerInstance != null)
+            if (m_ServerInstance != null && m_MTBConnectionFailedEvent == value)
                m_ServerInstance.MTBConnectionFailedEvent += new MTBConnectionFailedEventHandler(OnMTBConnectionFailedEvent);
          }
          remove
          {
             m_MTBConnectionFailedEvent -= value;
-            if (m_ServerInstance != null)
+            if (m_ServerInstance != null && m_MTBConnectionFailedEvent == null)
                m_ServerInstance.MTBConnectionFailedEvent -= new MTBConnectionFailedEventHandler(OnMTBConnectionFailedEvent);
          }
       }
@@ -1145,15 +1145,15 @@ namespace ZENLELIO.MTB.Api
       {
          add
          {
-            // The finish-event follows the same add and remove pairing.
+            // The finish-event follows the same add and remove rule.
             m_MTBConnectionFailedFinishEvent += value;
-            if (m_ServerInstance != null)
+            if (m_ServerInstance != null && m_MTBConnectionFailedFinishEvent == value)
                m_ServerInstance.MTBConnectionFailedFinishEvent += new MTBConnectionFailedFinishEventHandler(OnMTBConnectionFailedFinishEvent);
          }
          remove
          {
             m_MTBConnectionFailedFinishEvent -= value;
-            if (m_ServerInstance != null)
+            if (m_ServerInstance != null && m_MTBConnectionFailedFinishEvent == null)
                m_ServerInstance.MTBConnectionFailedFinishEvent -= new MTBConnectionFailedFinishEventHandler(OnMTBConnectionFailedFinishEvent);
          }
       }

@@ -24,7 +24,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBPeriodicallyOnOffChangedEvent += value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBPeriodicallyOnOffChangedEvent == value)
 				{
 					m_ServerInstance.MTBPeriodicallyOnOffChangedEvent +=
 						new MTBFocusStabilizer2PeriodicallyOnOffChangedHandler(OnMTBPeriodicallyOnOffChangedEvent);
@@ -38,7 +38,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBPeriodicallyOnOffChangedEvent -= value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBPeriodicallyOnOffChangedEvent == null)
 				{
 					m_ServerInstance.MTBPeriodicallyOnOffChangedEvent -= 
 						new MTBFocusStabilizer2PeriodicallyOnOffChangedHandler(OnMTBPeriodicallyOnOffChangedEvent);
@@ -51,7 +51,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBPeriodChangedEvent += value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBPeriodChangedEvent == value)
 				{
 					m_ServerInstance.MTBPeriodChangedEvent +=
 						new MTBFocusStabilizerPeriodChangedHandler(OnMTBPeriodChangedEvent);
@@ -62,7 +62,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBPeriodChangedEvent -= value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBPeriodChangedEvent == null)
 				{
 					m_ServerInstance.MTBPeriodChangedEvent -= 
 						new MTBFocusStabilizerPeriodChangedHandler(OnMTBPeriodChangedEvent);
@@ -75,7 +75,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBStabilizingCycleFinishedEvent += value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBStabilizingCycleFinishedEvent == value)
 				{
 					m_ServerInstance.MTBStabilizingCycleFinishedEvent +=
 						new MTBFocusStabilizerLiveCellScannerCycleFinishedHandler(OnMTBStabilizingCycleFinishedEvent);
@@ -86,7 +86,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBStabilizingCycleFinishedEvent -= value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBStabilizingCycleFinishedEvent == null)
 				{
 					m_ServerInstance.MTBStabilizingCycleFinishedEvent -= 
 						new MTBFocusStabilizerLiveCellScannerCycleFinishedHandler(OnMTBStabilizingCycleFinishedEvent);
@@ -99,7 +99,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBOperationModeChangedEvent += value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBOperationModeChangedEvent == value)
 				{
 					m_ServerInstance.MTBOperationModeChangedEvent +=
 						new MTBFocusStabilizer2OperationModeChangedHandler(OnMTBOperationModeChangedEvent);
@@ -110,7 +110,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBOperationModeChangedEvent -= value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBOperationModeChangedEvent == null)
 				{
 					m_ServerInstance.MTBOperationModeChangedEvent -= 
 						new MTBFocusStabilizer2OperationModeChangedHandler(OnMTBOperationModeChangedEvent);
@@ -123,7 +123,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBFocusPositionOffsetChangedEvent += value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBFocusPositionOffsetChangedEvent == value)
 				{
 					m_ServerInstance.MTBFocusPositionOffsetChangedEvent +=
 						new MTBFocusStabilizerLiveCellScannerFocusPositionOffsetChangedHandler(OnMTBFocusPositionOffsetChangedEvent);
@@ -134,7 +134,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBFocusPositionOffsetChangedEvent -= value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBFocusPositionOffsetChangedEvent == null)
 				{
 					m_ServerInstance.MTBFocusPositionOffsetChangedEvent -= 
 						new MTBFocusStabilizerLiveCellScannerFocusPositionOffsetChangedHandler(OnMTBFocusPositionOffsetChangedEvent);
@@ -147,7 +147,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBBottomPropertiesChangedEvent += value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBBottomPropertiesChangedEvent == value)
 				{
 					m_ServerInstance.MTBBottomPropertiesChangedEvent +=
 						new MTBFocusStabilizerLiveCellScannerBottomPropertiesChangedHandler(OnMTBBottomPropertiesChangedEvent);
@@ -158,7 +158,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBBottomPropertiesChangedEvent -= value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBBottomPropertiesChangedEvent == null)
 				{
 					m_ServerInstance.MTBBottomPropertiesChangedEvent -= 
 						new MTBFocusStabilizerLiveCellScannerBottomPropertiesChangedHandler(OnMTBBottomPropertiesChangedEvent);
@@ -424,7 +424,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBPeriodicallyOnOffChangedEvent += value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBPeriodicallyOnOffChangedEvent == value)
 				{
 					m_ServerInstance.MTBPeriodicallyOnOffChangedEvent +=
 						new MTBFocusStabilizer2PeriodicallyOnOffChangedHandler(OnMTBPeriodicallyOnOffChangedEvent);
@@ -435,7 +435,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBPeriodicallyOnOffChangedEvent -= value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBPeriodicallyOnOffChangedEvent == null)
 				{
 					m_ServerInstance.MTBPeriodicallyOnOffChangedEvent -= 
 						new MTBFocusStabilizer2PeriodicallyOnOffChangedHandler(OnMTBPeriodicallyOnOffChangedEvent);
@@ -448,7 +448,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBLocateModeOnOffChangedEvent += value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBLocateModeOnOffChangedEvent == value)
 				{
 					m_ServerInstance.MTBLocateModeOnOffChangedEvent +=
 						new MTBFocusStabilizer2LocateModeOnOffChangedHandler(OnMTBLocateModeOnOffChangedEvent);
@@ -459,7 +459,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBLocateModeOnOffChangedEvent -= value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBLocateModeOnOffChangedEvent == null)
 				{
 					m_ServerInstance.MTBLocateModeOnOffChangedEvent -= 
 						new MTBFocusStabilizer2LocateModeOnOffChangedHandler(OnMTBLocateModeOnOffChangedEvent);
@@ -472,7 +472,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBPeriodChangedEvent += value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBPeriodChangedEvent == value)
 				{
 					m_ServerInstance.MTBPeriodChangedEvent +=
 						new MTBFocusStabilizerPeriodChangedHandler(OnMTBPeriodChangedEvent);
@@ -483,7 +483,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBPeriodChangedEvent -= value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBPeriodChangedEvent == null)
 				{
 					m_ServerInstance.MTBPeriodChangedEvent -= 
 						new MTBFocusStabilizerPeriodChangedHandler(OnMTBPeriodChangedEvent);
@@ -496,7 +496,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBStabilizingCycleFinishedEvent += value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBStabilizingCycleFinishedEvent == value)
 				{
 					m_ServerInstance.MTBStabilizingCycleFinishedEvent +=
 						new MTBFocusStabilizer2CycleFinishedHandler(OnMTBStabilizingCycleFinishedEvent);
@@ -507,7 +507,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBStabilizingCycleFinishedEvent -= value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBStabilizingCycleFinishedEvent == null)
 				{
 					m_ServerInstance.MTBStabilizingCycleFinishedEvent -= 
 						new MTBFocusStabilizer2CycleFinishedHandler(OnMTBStabilizingCycleFinishedEvent);
@@ -520,7 +520,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBOperationModeChangedEvent += value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBOperationModeChangedEvent == value)
 				{
 					m_ServerInstance.MTBOperationModeChangedEvent +=
 						new MTBFocusStabilizer2OperationModeChangedHandler(OnMTBOperationModeChangedEvent);
@@ -531,7 +531,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBOperationModeChangedEvent -= value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBOperationModeChangedEvent == null)
 				{
 					m_ServerInstance.MTBOperationModeChangedEvent -= 
 						new MTBFocusStabilizer2OperationModeChangedHandler(OnMTBOperationModeChangedEvent);
@@ -544,7 +544,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBDataChangedEvent += value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBDataChangedEvent == value)
 				{
 					m_ServerInstance.MTBDataChangedEvent +=
 						new MTBFocusStabilizer2DataChangedHandler(OnMTBDataChangedEvent);
@@ -555,7 +555,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBDataChangedEvent -= value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBDataChangedEvent == null)
 				{
 					m_ServerInstance.MTBDataChangedEvent -= 
 						new MTBFocusStabilizer2DataChangedHandler(OnMTBDataChangedEvent);
@@ -569,7 +569,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBVariableTubelensUsageChangedEvent += value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBVariableTubelensUsageChangedEvent == value)
 				{
 					m_ServerInstance.MTBVariableTubelensUsageChangedEvent +=
 						new MTBFocusStabilizer2VariableTubelensUsageChangedHandler(OnMTBVariableTubelensUsageChangedEvent);
@@ -580,7 +580,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBVariableTubelensUsageChangedEvent -= value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBVariableTubelensUsageChangedEvent == null)
 				{
 					m_ServerInstance.MTBVariableTubelensUsageChangedEvent -= 
 						new MTBFocusStabilizer2VariableTubelensUsageChangedHandler(OnMTBVariableTubelensUsageChangedEvent);
@@ -594,7 +594,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBReferenceModeUsageChangedEvent += value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBReferenceModeUsageChangedEvent == value)
 				{
 					m_ServerInstance.MTBReferenceModeUsageChangedEvent +=
 						new MTBFocusStabilizer2ReferenceModeUsageChangedHandler(OnMTBReferenceModeUsageChangedEvent);
@@ -605,7 +605,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBReferenceModeUsageChangedEvent -= value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBReferenceModeUsageChangedEvent == null)
 				{
 					m_ServerInstance.MTBReferenceModeUsageChangedEvent -= 
 						new MTBFocusStabilizer2ReferenceModeUsageChangedHandler(OnMTBReferenceModeUsageChangedEvent);
@@ -619,7 +619,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBPiezoFocusUsageChangedEvent += value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBPiezoFocusUsageChangedEvent == value)
 				{
 					m_ServerInstance.MTBPiezoFocusUsageChangedEvent +=
 						new MTBFocusStabilizer2PiezoFocusUsageChangedHandler(OnMTBPiezoFocusUsageChangedEvent);
@@ -630,7 +630,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBPiezoFocusUsageChangedEvent -= value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBPiezoFocusUsageChangedEvent == null)
 				{
 					m_ServerInstance.MTBPiezoFocusUsageChangedEvent -= 
 						new MTBFocusStabilizer2PiezoFocusUsageChangedHandler(OnMTBPiezoFocusUsageChangedEvent);

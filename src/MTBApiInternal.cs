@@ -144,15 +144,15 @@ namespace ZENLELIO.MTB.Api
             add
             {
                 m_MTBOnOffChangedEvent += value;
-                if (null != m_ServerInstance)
+                if (null != m_ServerInstance && m_MTBOnOffChangedEvent == value)
                     m_ServerInstance.MTBOnOffChangedEvent += this.OnOnOffChanged;
             }
-            // While advised, removing any client subscriber also removes one server hook for this
-            // event.
+            // While advised, removing the last client subscriber also removes the server hook for
+            // this event.
             remove
             {
                 m_MTBOnOffChangedEvent -= value;
-                if (null != m_ServerInstance)
+                if (null != m_ServerInstance && m_MTBOnOffChangedEvent == null)
                     m_ServerInstance.MTBOnOffChangedEvent -= this.OnOnOffChanged;
             }
         }
@@ -165,13 +165,13 @@ namespace ZENLELIO.MTB.Api
             add
             {
                 m_MTBLoadWorkChangedEvent += value;
-                if (null != m_ServerInstance)
+                if (null != m_ServerInstance && m_MTBLoadWorkChangedEvent == value)
                     m_ServerInstance.MTBLoadWorkChangedEvent += this.OnLoadWorkChanged;
             }
             remove
             {
                 m_MTBLoadWorkChangedEvent -= value;
-                if (null != m_ServerInstance)
+                if (null != m_ServerInstance && m_MTBLoadWorkChangedEvent == null)
                     m_ServerInstance.MTBLoadWorkChangedEvent -= this.OnLoadWorkChanged;
             }
         }
@@ -184,13 +184,13 @@ namespace ZENLELIO.MTB.Api
             add
             {
                 m_MTBSWLimitReachedEvent += value;
-                if (null != m_ServerInstance)
+                if (null != m_ServerInstance && m_MTBSWLimitReachedEvent == value)
                     m_ServerInstance.MTBSWLimitReachedEvent += this.OnSWLimitReached;
             }
             remove
             {
                 m_MTBSWLimitReachedEvent -= value;
-                if (null != m_ServerInstance)
+                if (null != m_ServerInstance && m_MTBSWLimitReachedEvent == null)
                     m_ServerInstance.MTBSWLimitReachedEvent -= this.OnSWLimitReached;
             }
         }
@@ -203,13 +203,13 @@ namespace ZENLELIO.MTB.Api
             add
             {
                 m_MTBSWLimitChangedEvent += value;
-                if (null != m_ServerInstance)
+                if (null != m_ServerInstance && m_MTBSWLimitChangedEvent == value)
                     m_ServerInstance.MTBSWLimitChangedEvent += this.OnSWLimitChanged;
             }
             remove
             {
                 m_MTBSWLimitChangedEvent -= value;
-                if (null != m_ServerInstance)
+                if (null != m_ServerInstance && m_MTBSWLimitChangedEvent == null)
                     m_ServerInstance.MTBSWLimitChangedEvent -= this.OnSWLimitChanged;
             }
         }
@@ -222,13 +222,13 @@ namespace ZENLELIO.MTB.Api
             add
             {
                 m_MTBSWLimitEnabledEvent += value;
-                if (null != m_ServerInstance)
+                if (null != m_ServerInstance && m_MTBSWLimitEnabledEvent == value)
                     m_ServerInstance.MTBSWLimitEnabledEvent += this.OnSWLimitEnabled;
             }
             remove
             {
                 m_MTBSWLimitEnabledEvent -= value;
-                if (null != m_ServerInstance)
+                if (null != m_ServerInstance && m_MTBSWLimitEnabledEvent == null)
                     m_ServerInstance.MTBSWLimitEnabledEvent -= this.OnSWLimitEnabled;
             }
         }
@@ -241,13 +241,13 @@ namespace ZENLELIO.MTB.Api
             add
             {
                 m_MTBCalibrationChangedEvent += value;
-                if (null != m_ServerInstance)
+                if (null != m_ServerInstance && m_MTBCalibrationChangedEvent == value)
                     m_ServerInstance.MTBCalibrationChangedEvent += this.OnCalibrationChanged;
             }
             remove
             {
                 m_MTBCalibrationChangedEvent -= value;
-                if (null != m_ServerInstance)
+                if (null != m_ServerInstance && m_MTBCalibrationChangedEvent == null)
                     m_ServerInstance.MTBCalibrationChangedEvent -= this.OnCalibrationChanged;
             }
         }
@@ -260,13 +260,13 @@ namespace ZENLELIO.MTB.Api
             add
             {
                 m_MTBMeasurementOriginChangedEvent += value;
-                if (null != m_ServerInstance)
+                if (null != m_ServerInstance && m_MTBMeasurementOriginChangedEvent == value)
                     m_ServerInstance.MTBMeasurementOriginChangedEvent += this.OnMeasurementOriginChanged;
             }
             remove
             {
                 m_MTBMeasurementOriginChangedEvent -= value;
-                if (null != m_ServerInstance)
+                if (null != m_ServerInstance && m_MTBMeasurementOriginChangedEvent == null)
                     m_ServerInstance.MTBMeasurementOriginChangedEvent -= this.OnMeasurementOriginChanged;
             }
         }
@@ -279,13 +279,13 @@ namespace ZENLELIO.MTB.Api
             add
             {
                 m_MTBMeasurementPositionChangedEvent += value;
-                if (null != m_ServerInstance)
+                if (null != m_ServerInstance && m_MTBMeasurementPositionChangedEvent == value)
                     m_ServerInstance.MTBMeasurementPositionChangedEvent += this.OnMeasurementPositionChanged;
             }
             remove
             {
                 m_MTBMeasurementPositionChangedEvent -= value;
-                if (null != m_ServerInstance)
+                if (null != m_ServerInstance && m_MTBMeasurementPositionChangedEvent == null)
                     m_ServerInstance.MTBMeasurementPositionChangedEvent -= this.OnMeasurementPositionChanged;
             }
         }
@@ -298,13 +298,13 @@ namespace ZENLELIO.MTB.Api
             add
             {
                 m_MTBClosedLoopChangedEvent += value;
-                if (null != m_ServerInstance)
+                if (null != m_ServerInstance && m_MTBClosedLoopChangedEvent == value)
                     m_ServerInstance.MTBClosedLoopChangedEvent += this.OnClosedLoopChanged;
             }
             remove
             {
                 m_MTBClosedLoopChangedEvent -= value;
-                if (null != m_ServerInstance)
+                if (null != m_ServerInstance && m_MTBClosedLoopChangedEvent == null)
                     m_ServerInstance.MTBClosedLoopChangedEvent -= this.OnClosedLoopChanged;
             }
         }
@@ -317,13 +317,13 @@ namespace ZENLELIO.MTB.Api
             add
             {
                 m_MTBHandwheelOnOffChangedEvent += value;
-                if (null != m_ServerInstance)
+                if (null != m_ServerInstance && m_MTBHandwheelOnOffChangedEvent == value)
                     m_ServerInstance.MTBHandwheelOnOffChangedEvent += this.OnHandwheelOnOffChanged;
             }
             remove
             {
                 m_MTBHandwheelOnOffChangedEvent -= value;
-                if (null != m_ServerInstance)
+                if (null != m_ServerInstance && m_MTBHandwheelOnOffChangedEvent == null)
                     m_ServerInstance.MTBHandwheelOnOffChangedEvent -= this.OnHandwheelOnOffChanged;
             }
         }
@@ -570,13 +570,13 @@ namespace ZENLELIO.MTB.Api
             add
             {
                 m_MTBPositionSettledEvent += value;
-                if (null != m_ServerInstance)
+                if (null != m_ServerInstance && m_MTBPositionSettledEvent == value)
                     m_ServerInstance.MTBPositionSettledEvent += this.OnPositionSettled;
             }
             remove
             {
                 m_MTBPositionSettledEvent -= value;
-                if (null != m_ServerInstance)
+                if (null != m_ServerInstance && m_MTBPositionSettledEvent == null)
                     m_ServerInstance.MTBPositionSettledEvent -= this.OnPositionSettled;
             }
         }
@@ -678,13 +678,13 @@ namespace ZENLELIO.MTB.Api
             add
             {
                 m_MTBTotalMagnificationChangedEvent += value;
-                if (null != m_ServerInstance)
+                if (null != m_ServerInstance && m_MTBTotalMagnificationChangedEvent == value)
                     m_ServerInstance.MTBTotalMagnificationChangedEvent += this.OnMTBTotalMagnificationChanged;
             }
             remove
             {
                 m_MTBTotalMagnificationChangedEvent -= value;
-                if (null != m_ServerInstance)
+                if (null != m_ServerInstance && m_MTBTotalMagnificationChangedEvent == null)
                     m_ServerInstance.MTBTotalMagnificationChangedEvent -= this.OnMTBTotalMagnificationChanged;
             }
         }
@@ -697,13 +697,13 @@ namespace ZENLELIO.MTB.Api
             add
             {
                 m_MTBTotalApertureChangedEvent += value;
-                if (null != m_ServerInstance)
+                if (null != m_ServerInstance && m_MTBTotalApertureChangedEvent == value)
                     m_ServerInstance.MTBTotalApertureChangedEvent += this.OnMTBTotalApertureChanged;
             }
             remove
             {
                 m_MTBTotalApertureChangedEvent -= value;
-                if (null != m_ServerInstance)
+                if (null != m_ServerInstance && m_MTBTotalApertureChangedEvent == null)
                     m_ServerInstance.MTBTotalApertureChangedEvent -= this.OnMTBTotalApertureChanged;
             }
         }
@@ -823,13 +823,13 @@ namespace ZENLELIO.MTB.Api
             add
             {
                 m_MTBTotalFieldOfViewChangedEvent += value;
-                if (null != m_ServerInstance)
+                if (null != m_ServerInstance && m_MTBTotalFieldOfViewChangedEvent == value)
                     m_ServerInstance.MTBTotalFieldOfViewChangedEvent += this.OnMTBTotalFieldOfViewChanged;
             }
             remove
             {
                 m_MTBTotalFieldOfViewChangedEvent -= value;
-                if (null != m_ServerInstance)
+                if (null != m_ServerInstance && m_MTBTotalFieldOfViewChangedEvent == null)
                     m_ServerInstance.MTBTotalFieldOfViewChangedEvent -= this.OnMTBTotalFieldOfViewChanged;
             }
         }
@@ -842,13 +842,13 @@ namespace ZENLELIO.MTB.Api
             add
             {
                 m_MTBDepthOfFieldChangedEvent += value;
-                if (null != m_ServerInstance)
+                if (null != m_ServerInstance && m_MTBDepthOfFieldChangedEvent == value)
                     m_ServerInstance.MTBDepthOfFieldChangedEvent += this.OnMTBDepthOfFieldChanged;
             }
             remove
             {
                 m_MTBDepthOfFieldChangedEvent -= value;
-                if (null != m_ServerInstance)
+                if (null != m_ServerInstance && m_MTBDepthOfFieldChangedEvent == null)
                     m_ServerInstance.MTBDepthOfFieldChangedEvent -= this.OnMTBDepthOfFieldChanged;
             }
         }
@@ -861,13 +861,13 @@ namespace ZENLELIO.MTB.Api
             add
             {
                 m_MTBResolutionChangedEvent += value;
-                if (null != m_ServerInstance)
+                if (null != m_ServerInstance && m_MTBResolutionChangedEvent == value)
                     m_ServerInstance.MTBResolutionChangedEvent += this.OnMTBResolutionChanged;
             }
             remove
             {
                 m_MTBResolutionChangedEvent -= value;
-                if (null != m_ServerInstance)
+                if (null != m_ServerInstance && m_MTBResolutionChangedEvent == null)
                     m_ServerInstance.MTBResolutionChangedEvent -= this.OnMTBResolutionChanged;
             }
         }

@@ -33,21 +33,20 @@ namespace ZENLELIO.MTB.Api
 				// The local list is updated even while not advised, so Advise can later see that
 				// subscribers exist and hook the server event.
 				m_MTBOperationStateChangedEvent += value;
-				if(m_ServerInstance != null)
+				if(m_ServerInstance != null && m_MTBOperationStateChangedEvent == value)
 				{
-					// Every client subscriber adds one more server subscription, so the server
-					// calls the relay once per client handler and each handler runs that many
-					// times.
+					// The first client subscriber adds the server subscription, so the server calls the
+					// relay once for each notification.
 					m_ServerInstance.MTBOperationStateChangedEvent += new Api.MTBApoTomeOperationStateChangedHandler(this.OnMTBApoTomeOperationStateChangedEvent);
 				}
 				
 			}
 			remove
 			{
-				// Removing a handler that was never added leaves the list unchanged, but one
-				// server subscription is still removed below.
+				// Removing a handler that was never added leaves the list unchanged; the server
+				// subscription is removed below only when no handler is left.
 				m_MTBOperationStateChangedEvent -= value;
-				if(m_ServerInstance != null)
+				if(m_ServerInstance != null && m_MTBOperationStateChangedEvent == null)
 				{
 					m_ServerInstance.MTBOperationStateChangedEvent -= new Api.MTBApoTomeOperationStateChangedHandler(this.OnMTBApoTomeOperationStateChangedEvent);
 				}	
@@ -62,7 +61,7 @@ namespace ZENLELIO.MTB.Api
 			add
 			{
 				m_MTBGridChangedEvent += value;
-				if(m_ServerInstance != null)
+				if(m_ServerInstance != null && m_MTBGridChangedEvent == value)
 				{
 					m_ServerInstance.MTBGridChangedEvent += new Api.MTBApoTomeGridChangedHandler(this.OnMTBApoTomeGridChangedEvent);				
 				}
@@ -70,7 +69,7 @@ namespace ZENLELIO.MTB.Api
 			remove
 			{
 				m_MTBGridChangedEvent -= value;
-				if(m_ServerInstance != null)
+				if(m_ServerInstance != null && m_MTBGridChangedEvent == null)
 				{
 					m_ServerInstance.MTBGridChangedEvent -= new Api.MTBApoTomeGridChangedHandler(this.OnMTBApoTomeGridChangedEvent);					
 				}

@@ -32,10 +32,10 @@ namespace ZENLELIO.MTB.Api
 				// Stored locally first so Advise can hook the server event later if no server is
 				// set yet.
 				m_MTBPhaseWobbleChangedEvent += value;
-				if(m_ServerInstance != null)
+				if(m_ServerInstance != null && m_MTBPhaseWobbleChangedEvent == value)
 				{
-					// A new server subscription per added handler; with two handlers each fires
-					// twice per notification.
+					// The first added handler adds the server subscription; with two handlers each
+					// still fires once per notification.
 					m_ServerInstance.MTBPhaseWobbleChangedEvent += new Api.MTBApoTomePhaseWobbleChangedHandler(this.OnMTBPhaseWobbleChangedEvent);
 				}
 				
@@ -43,7 +43,7 @@ namespace ZENLELIO.MTB.Api
 			remove
 			{
 				m_MTBPhaseWobbleChangedEvent -= value;
-				if(m_ServerInstance != null)
+				if(m_ServerInstance != null && m_MTBPhaseWobbleChangedEvent == null)
 				{
 					m_ServerInstance.MTBPhaseWobbleChangedEvent -= new Api.MTBApoTomePhaseWobbleChangedHandler(this.OnMTBPhaseWobbleChangedEvent);
 				}	

@@ -32,19 +32,19 @@ namespace ZENLELIO.MTB.Api
 				// Kept even when not advised, so that a later Advise knows to hook the server
 				// event.
 				m_MTBTriggerPositionListChangedEvent += value;
-				if(m_ServerInstance != null)
+				if(m_ServerInstance != null && m_MTBTriggerPositionListChangedEvent == value)
 				{
-					// One server subscription per client handler added; each server notification
-					// then reaches the relay that many times.
+					// The first client handler adds the server subscription; each server notification
+					// reaches the relay once.
 					m_ServerInstance.MTBTriggerPositionListChangedEvent += new Api.MTBApoTomeServoTriggerPositionListChangedHandler(this.OnMTBApoTomeServoTriggerPositionListChangedEvent);
 				}
 				
 			}
 			remove
 			{
-				// Still removes one server subscription even if value was not in the local list.
+				// The server subscription is removed once no client handler is left.
 				m_MTBTriggerPositionListChangedEvent -= value;
-				if(m_ServerInstance != null)
+				if(m_ServerInstance != null && m_MTBTriggerPositionListChangedEvent == null)
 				{
 					m_ServerInstance.MTBTriggerPositionListChangedEvent -= new Api.MTBApoTomeServoTriggerPositionListChangedHandler(this.OnMTBApoTomeServoTriggerPositionListChangedEvent);
 				}	
@@ -59,7 +59,7 @@ namespace ZENLELIO.MTB.Api
 			add
 			{
 				m_MTBTriggerPositionListPointerChangedEvent += value;
-				if(m_ServerInstance != null)
+				if(m_ServerInstance != null && m_MTBTriggerPositionListPointerChangedEvent == value)
 				{
 					m_ServerInstance.MTBTriggerPositionListPointerChangedEvent += new Api.MTBApoTomeServoTriggerPositionListPointerChangedHandler(this.OnMTBApoTomeServoTriggerPositionListPointerChangedEvent);				
 				}
@@ -67,7 +67,7 @@ namespace ZENLELIO.MTB.Api
 			remove
 			{
 				m_MTBTriggerPositionListPointerChangedEvent -= value;
-				if(m_ServerInstance != null)
+				if(m_ServerInstance != null && m_MTBTriggerPositionListPointerChangedEvent == null)
 				{
 					m_ServerInstance.MTBTriggerPositionListPointerChangedEvent -= new Api.MTBApoTomeServoTriggerPositionListPointerChangedHandler(this.OnMTBApoTomeServoTriggerPositionListPointerChangedEvent);					
 				}

@@ -21,10 +21,9 @@ namespace ZENLELIO.MTB.Api
                 // The local list is updated whether or not a server is advised, so handlers added
                 // before Advise are hooked up there.
                 this.m_MTBPeriodicallyOnOffChangedEvent = (MTBAutoFocusPeriodicallyOnOffChangedHandler)Delegate.Combine(this.m_MTBPeriodicallyOnOffChangedEvent, value);
-                // While advised, every add also attaches one more server subscription. The count
-                // of server subscriptions therefore follows the add and remove calls made after
-                // Advise.
-                if (this.m_ServerInstance != null)
+                // While advised, the first add also attaches the server subscription, so each server
+                // event is relayed once.
+                if (this.m_ServerInstance != null && m_MTBPeriodicallyOnOffChangedEvent == value)
                 {
                     this.m_ServerInstance.MTBPeriodicallyOnOffChangedEvent += new MTBAutoFocusPeriodicallyOnOffChangedHandler(this.OnMTBPeriodicallyOnOffChangedEvent);
                 }
@@ -34,9 +33,9 @@ namespace ZENLELIO.MTB.Api
                 // Removing a handler that was never added leaves the local list unchanged. A null
                 // result means no local subscribers remain.
                 this.m_MTBPeriodicallyOnOffChangedEvent = (MTBAutoFocusPeriodicallyOnOffChangedHandler)Delegate.Remove(this.m_MTBPeriodicallyOnOffChangedEvent, value);
-                // This mirrors the add path: each remove while advised detaches one server
+                // This mirrors the add path: removing the last handler while advised detaches the server
                 // subscription.
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_MTBPeriodicallyOnOffChangedEvent == null)
                 {
                     this.m_ServerInstance.MTBPeriodicallyOnOffChangedEvent -= new MTBAutoFocusPeriodicallyOnOffChangedHandler(this.OnMTBPeriodicallyOnOffChangedEvent);
                 }
@@ -48,7 +47,7 @@ namespace ZENLELIO.MTB.Api
             add
             {
                 this.m_MTBPeriodChangedEvent = (MTBAutoFocusPeriodChangedHandler)Delegate.Combine(this.m_MTBPeriodChangedEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_MTBPeriodChangedEvent == value)
                 {
                     this.m_ServerInstance.MTBPeriodChangedEvent += new MTBAutoFocusPeriodChangedHandler(this.OnMTBPeriodChangedEvent);
                 }
@@ -56,7 +55,7 @@ namespace ZENLELIO.MTB.Api
             remove
             {
                 this.m_MTBPeriodChangedEvent = (MTBAutoFocusPeriodChangedHandler)Delegate.Remove(this.m_MTBPeriodChangedEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_MTBPeriodChangedEvent == null)
                 {
                     this.m_ServerInstance.MTBPeriodChangedEvent -= new MTBAutoFocusPeriodChangedHandler(this.OnMTBPeriodChangedEvent);
                 }
@@ -68,7 +67,7 @@ namespace ZENLELIO.MTB.Api
             add
             {
                 this.m_MTBAutoFocusCycleFinishedEvent = (MTBAutoFocusCycleFinishedHandler)Delegate.Combine(this.m_MTBAutoFocusCycleFinishedEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_MTBAutoFocusCycleFinishedEvent == value)
                 {
                     this.m_ServerInstance.MTBAutoFocusCycleFinishedEvent += new MTBAutoFocusCycleFinishedHandler(this.OnMTBAutoFocusCycleFinishedEvent);
                 }
@@ -76,7 +75,7 @@ namespace ZENLELIO.MTB.Api
             remove
             {
                 this.m_MTBAutoFocusCycleFinishedEvent = (MTBAutoFocusCycleFinishedHandler)Delegate.Remove(this.m_MTBAutoFocusCycleFinishedEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_MTBAutoFocusCycleFinishedEvent == null)
                 {
                     this.m_ServerInstance.MTBAutoFocusCycleFinishedEvent -= new MTBAutoFocusCycleFinishedHandler(this.OnMTBAutoFocusCycleFinishedEvent);
                 }
@@ -88,7 +87,7 @@ namespace ZENLELIO.MTB.Api
             add
             {
                 this.m_MTBOperationModeChangedEvent = (MTBAutoFocusOperationModeChangedHandler)Delegate.Combine(this.m_MTBOperationModeChangedEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_MTBOperationModeChangedEvent == value)
                 {
                     this.m_ServerInstance.MTBOperationModeChangedEvent += new MTBAutoFocusOperationModeChangedHandler(this.OnMTBOperationModeChangedEvent);
                 }
@@ -96,7 +95,7 @@ namespace ZENLELIO.MTB.Api
             remove
             {
                 this.m_MTBOperationModeChangedEvent = (MTBAutoFocusOperationModeChangedHandler)Delegate.Remove(this.m_MTBOperationModeChangedEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_MTBOperationModeChangedEvent == null)
                 {
                     this.m_ServerInstance.MTBOperationModeChangedEvent -= new MTBAutoFocusOperationModeChangedHandler(this.OnMTBOperationModeChangedEvent);
                 }
@@ -108,7 +107,7 @@ namespace ZENLELIO.MTB.Api
             add
             {
                 this.m_MTBSpecimenTypeChangedEvent = (MTBAutoFocusSpecimenTypeChangedHandler)Delegate.Combine(this.m_MTBSpecimenTypeChangedEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_MTBSpecimenTypeChangedEvent == value)
                 {
                     this.m_ServerInstance.MTBSpecimenTypeChangedEvent += new MTBAutoFocusSpecimenTypeChangedHandler(this.OnMTBSpecimenTypeChangedEvent);
                 }
@@ -116,7 +115,7 @@ namespace ZENLELIO.MTB.Api
             remove
             {
                 this.m_MTBSpecimenTypeChangedEvent = (MTBAutoFocusSpecimenTypeChangedHandler)Delegate.Remove(this.m_MTBSpecimenTypeChangedEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_MTBSpecimenTypeChangedEvent == null)
                 {
                     this.m_ServerInstance.MTBSpecimenTypeChangedEvent -= new MTBAutoFocusSpecimenTypeChangedHandler(this.OnMTBSpecimenTypeChangedEvent);
                 }
@@ -128,7 +127,7 @@ namespace ZENLELIO.MTB.Api
             add
             {
                 this.m_MTBAdditionalFocusPositionChangedEvent = (MTBAutoFocusAdditionalFocusPositionChangedHandler)Delegate.Combine(this.m_MTBAdditionalFocusPositionChangedEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_MTBAdditionalFocusPositionChangedEvent == value)
                 {
                     this.m_ServerInstance.MTBAdditionalFocusPositionChangedEvent += new MTBAutoFocusAdditionalFocusPositionChangedHandler(this.OnMTBAdditionalFocusPositionChangedEvent);
                 }
@@ -136,7 +135,7 @@ namespace ZENLELIO.MTB.Api
             remove
             {
                 this.m_MTBAdditionalFocusPositionChangedEvent = (MTBAutoFocusAdditionalFocusPositionChangedHandler)Delegate.Remove(this.m_MTBAdditionalFocusPositionChangedEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_MTBAdditionalFocusPositionChangedEvent == null)
                 {
                     this.m_ServerInstance.MTBAdditionalFocusPositionChangedEvent -= new MTBAutoFocusAdditionalFocusPositionChangedHandler(this.OnMTBAdditionalFocusPositionChangedEvent);
                 }
@@ -148,7 +147,7 @@ namespace ZENLELIO.MTB.Api
             add
             {
                 this.m_MTBFocusPositionOffsetChangedEvent = (MTBAutoFocusFocusPositionOffsetChangedHandler)Delegate.Combine(this.m_MTBFocusPositionOffsetChangedEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_MTBFocusPositionOffsetChangedEvent == value)
                 {
                     this.m_ServerInstance.MTBFocusPositionOffsetChangedEvent += new MTBAutoFocusFocusPositionOffsetChangedHandler(this.OnMTBFocusPositionOffsetChangedEvent);
                 }
@@ -156,7 +155,7 @@ namespace ZENLELIO.MTB.Api
             remove
             {
                 this.m_MTBFocusPositionOffsetChangedEvent = (MTBAutoFocusFocusPositionOffsetChangedHandler)Delegate.Remove(this.m_MTBFocusPositionOffsetChangedEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_MTBFocusPositionOffsetChangedEvent == null)
                 {
                     this.m_ServerInstance.MTBFocusPositionOffsetChangedEvent -= new MTBAutoFocusFocusPositionOffsetChangedHandler(this.OnMTBFocusPositionOffsetChangedEvent);
                 }
@@ -168,7 +167,7 @@ namespace ZENLELIO.MTB.Api
             add
             {
                 this.m_MTBMountingAngleChangedEvent = (MTBAutoFocusMountingAngleChangedHandler)Delegate.Combine(this.m_MTBMountingAngleChangedEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_MTBMountingAngleChangedEvent == value)
                 {
                     this.m_ServerInstance.MTBMountingAngleChangedEvent += new MTBAutoFocusMountingAngleChangedHandler(this.OnMTBMountingAngleChangedEvent);
                 }
@@ -176,7 +175,7 @@ namespace ZENLELIO.MTB.Api
             remove
             {
                 this.m_MTBMountingAngleChangedEvent = (MTBAutoFocusMountingAngleChangedHandler)Delegate.Remove(this.m_MTBMountingAngleChangedEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_MTBMountingAngleChangedEvent == null)
                 {
                     this.m_ServerInstance.MTBMountingAngleChangedEvent -= new MTBAutoFocusMountingAngleChangedHandler(this.OnMTBMountingAngleChangedEvent);
                 }

@@ -24,15 +24,15 @@ namespace ZENLELIO.MTB.Api
 		IMTBAutoFocusInSearchRegion m_ServerInstance;
 
 		/// <summary>
-		/// Add and remove mirror each client handler change onto the server while advised, one
-		/// registration each.
+		/// While advised, the first add registers the relay at the server and the remove of the
+		/// last client handler unregisters it.
 		/// </summary>
 		public event MTBAutoFocusSearchRegionChangedHandler MTBAutoFocusSearchRegionChangedEvent
 		{
 			add
 			{
 				m_MTBAutoFocusSearchRegionChanged += value;
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBAutoFocusSearchRegionChanged == value)
 				{
 					m_ServerInstance.MTBAutoFocusSearchRegionChangedEvent += OnAutoFocusSearchRegionChanged;
 				}
@@ -40,7 +40,7 @@ namespace ZENLELIO.MTB.Api
 			remove
 			{
 				m_MTBAutoFocusSearchRegionChanged -= value;
-				if (m_ServerInstance!= null)
+				if (m_ServerInstance!= null && m_MTBAutoFocusSearchRegionChanged == null)
 				{
 					m_ServerInstance.MTBAutoFocusSearchRegionChangedEvent -= OnAutoFocusSearchRegionChanged;
 				}

@@ -25,15 +25,15 @@ namespace ZENLELIO.MTB.Api
 		private IMTBAutoFocusSimple m_ServerInstance;
 
 		/// <summary>
-		/// While advised, every add or remove also registers or unregisters OnAutoFocusFinished on
-		/// the server, one per client handler.
+		/// While advised, the first add registers OnAutoFocusFinished on the server and the remove
+		/// of the last client handler unregisters it.
 		/// </summary>
 		public event MTBAutoFocusFinishedHandler MTBAutoFocusFinishedEvent
 		{
 			add
 			{
 				m_MTBAutoFocusFinished += value;
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBAutoFocusFinished == value)
 				{
 					m_ServerInstance.MTBAutoFocusFinishedEvent += OnAutoFocusFinished;
 				}
@@ -41,7 +41,7 @@ namespace ZENLELIO.MTB.Api
 			remove
 			{
 				m_MTBAutoFocusFinished -= value;
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBAutoFocusFinished == null)
 				{
 					m_ServerInstance.MTBAutoFocusFinishedEvent -= OnAutoFocusFinished;
 				}

@@ -26,15 +26,15 @@ namespace ZENLELIO.MTB.Api
 		IMTBAutoFocusWithFocusStartPosition m_ServerInstance;
 
 		/// <summary>
-		/// Every add or remove while advised adds or removes one server registration of the
-		/// forwarding method, so they should be called in pairs.
+		/// While advised, the first add registers the forwarding method at the server and the
+		/// remove of the last handler unregisters it.
 		/// </summary>
 		public event MTBAutoFocusFocusStartPositionChangedHandler MTBAutoFocusFocusStartPositionChangedEvent
 		{
 			add
 			{
 				m_MTBAutoFocusFocusStartPositionChanged += value;
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBAutoFocusFocusStartPositionChanged == value)
 				{
 					m_ServerInstance.MTBAutoFocusFocusStartPositionChangedEvent += OnAutoFocusFocusStartPositionChanged;
 				}
@@ -42,7 +42,7 @@ namespace ZENLELIO.MTB.Api
 			remove
 			{
 				m_MTBAutoFocusFocusStartPositionChanged -= value;
-				if (m_ServerInstance!= null)
+				if (m_ServerInstance!= null && m_MTBAutoFocusFocusStartPositionChanged == null)
 				{
 					m_ServerInstance.MTBAutoFocusFocusStartPositionChangedEvent -= OnAutoFocusFocusStartPositionChanged;
 				}

@@ -26,15 +26,15 @@ namespace ZENLELIO.MTB.Api
 		IMTBAutoFocusWithStageStartPosition m_ServerInstance;
 
 		/// <summary>
-		/// While advised, each client add or remove also adds or removes one server registration of
-		/// OnAutoFocusStageStartPositionChanged.
+		/// While advised, the first client add registers OnAutoFocusStageStartPositionChanged at the
+		/// server and the remove of the last one unregisters it.
 		/// </summary>
 		public event MTBAutoFocusStageStartPositionChangedHandler MTBAutoFocusStageStartPositionChangedEvent
 		{
 			add
 			{
 				m_MTBAutoFocusStageStartPositionChanged += value;
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBAutoFocusStageStartPositionChanged == value)
 				{
 					m_ServerInstance.MTBAutoFocusStageStartPositionChangedEvent += OnAutoFocusStageStartPositionChanged;
 				}
@@ -42,7 +42,7 @@ namespace ZENLELIO.MTB.Api
 			remove
 			{
 				m_MTBAutoFocusStageStartPositionChanged -= value;
-				if (m_ServerInstance!= null)
+				if (m_ServerInstance!= null && m_MTBAutoFocusStageStartPositionChanged == null)
 				{
 					m_ServerInstance.MTBAutoFocusStageStartPositionChangedEvent -= OnAutoFocusStageStartPositionChanged;
 				}

@@ -44,26 +44,25 @@ namespace ZENLELIO.MTB.Api
         /// </remarks>
         public event MTBConfigChangedEventHandler ConfigChangedEvent
         {
-            // Each add attaches one more OnConfigChangedEvent handler to the server while one is
-            // attached, so the number of server-side forwarders follows the number of adds made
-            // after Advise. Combining into the local delegate comes first, so the forwarder never
-            // finds the new subscriber missing.
+            // While advised, the first add attaches the OnConfigChangedEvent handler to the server,
+            // so each server event is forwarded once. Combining into the local delegate comes first,
+            // so the forwarder never finds the new subscriber missing.
             add
             {
                 this.m_ConfigChangedEvent = (MTBConfigChangedEventHandler) Delegate.Combine(this.m_ConfigChangedEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_ConfigChangedEvent == value)
                 {
                     this.m_ServerInstance.ConfigChangedEvent += new MTBConfigChangedEventHandler(this.OnConfigChangedEvent);
                 }
             }
             // Delegate.Remove finds the forwarder even though a new delegate is built here,
             // because delegates compare equal on target and method. Removing a client that was
-            // never added leaves the local delegate unchanged but still detaches one forwarder
-            // from the server.
+            // never added leaves the local delegate unchanged, and the forwarder is detached from
+            // the server only when no client is left.
             remove
             {
                 this.m_ConfigChangedEvent = (MTBConfigChangedEventHandler) Delegate.Remove(this.m_ConfigChangedEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_ConfigChangedEvent == null)
                 {
                     this.m_ServerInstance.ConfigChangedEvent -= new MTBConfigChangedEventHandler(this.OnConfigChangedEvent);
                 }
@@ -79,7 +78,7 @@ namespace ZENLELIO.MTB.Api
             add
             {
                 this.m_MonitorASCIIEvent = (MTBMonitorASCIIEventHandler) Delegate.Combine(this.m_MonitorASCIIEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_MonitorASCIIEvent == value)
                 {
                     this.m_ServerInstance.MonitorASCIIEvent += new MTBMonitorASCIIEventHandler(this.OnMonitorASCIIEvent);
                 }
@@ -87,7 +86,7 @@ namespace ZENLELIO.MTB.Api
             remove
             {
                 this.m_MonitorASCIIEvent = (MTBMonitorASCIIEventHandler) Delegate.Remove(this.m_MonitorASCIIEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_MonitorASCIIEvent == null)
                 {
                     this.m_ServerInstance.MonitorASCIIEvent -= new MTBMonitorASCIIEventHandler(this.OnMonitorASCIIEvent);
                 }
@@ -102,7 +101,7 @@ namespace ZENLELIO.MTB.Api
             add
             {
                 this.m_MonitorMessageEvent = (MTBMonitorMessageEventHandler) Delegate.Combine(this.m_MonitorMessageEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_MonitorMessageEvent == value)
                 {
                     this.m_ServerInstance.MonitorMessageEvent += new MTBMonitorMessageEventHandler(this.OnMonitorMessageEvent);
                 }
@@ -110,7 +109,7 @@ namespace ZENLELIO.MTB.Api
             remove
             {
                 this.m_MonitorMessageEvent = (MTBMonitorMessageEventHandler)Delegate.Remove(this.m_MonitorMessageEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_MonitorMessageEvent == null)
                 {
                     this.m_ServerInstance.MonitorMessageEvent -= new MTBMonitorMessageEventHandler(this.OnMonitorMessageEvent);
                 }
@@ -125,7 +124,7 @@ namespace ZENLELIO.MTB.Api
             add
             {
                 this.m_MonitorPIDEvent = (MTBMonitorPIDEventHandler) Delegate.Combine(this.m_MonitorPIDEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_MonitorPIDEvent == value)
                 {
                     this.m_ServerInstance.MonitorPIDEvent += new MTBMonitorPIDEventHandler(this.OnMonitorPIDEvent);
                 }
@@ -133,7 +132,7 @@ namespace ZENLELIO.MTB.Api
             remove
             {
                 this.m_MonitorPIDEvent = (MTBMonitorPIDEventHandler)Delegate.Remove(this.m_MonitorPIDEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_MonitorPIDEvent == null)
                 {
                     this.m_ServerInstance.MonitorPIDEvent -= new MTBMonitorPIDEventHandler(this.OnMonitorPIDEvent);
                 }
@@ -148,7 +147,7 @@ namespace ZENLELIO.MTB.Api
             add
             {
                 this.m_MonitorRawDataEvent = (MTBMonitorRawDataEventHandler) Delegate.Combine(this.m_MonitorRawDataEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_MonitorRawDataEvent == value)
                 {
                     this.m_ServerInstance.MonitorRawDataEvent += new MTBMonitorRawDataEventHandler(this.OnMonitorRawDataEvent);
                 }
@@ -156,7 +155,7 @@ namespace ZENLELIO.MTB.Api
             remove
             {
                 this.m_MonitorRawDataEvent = (MTBMonitorRawDataEventHandler)Delegate.Remove(this.m_MonitorRawDataEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_MonitorRawDataEvent == null)
                 {
                     this.m_ServerInstance.MonitorRawDataEvent -= new MTBMonitorRawDataEventHandler(this.OnMonitorRawDataEvent);
                 }
@@ -171,7 +170,7 @@ namespace ZENLELIO.MTB.Api
             add
             {
                 this.m_CanSrvReceivedCharEvent = (MTBCanSrvReceivedCharEventHandler) Delegate.Combine(this.m_CanSrvReceivedCharEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_CanSrvReceivedCharEvent == value)
                 {
                     this.m_ServerInstance.CanSrvReceivedCharEvent += new MTBCanSrvReceivedCharEventHandler(this.OnCanSrvReceivedCharEvent);
                 }
@@ -179,7 +178,7 @@ namespace ZENLELIO.MTB.Api
             remove
             {
                 this.m_CanSrvReceivedCharEvent = (MTBCanSrvReceivedCharEventHandler)Delegate.Remove(this.m_CanSrvReceivedCharEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_CanSrvReceivedCharEvent == null)
                 {
                     this.m_ServerInstance.CanSrvReceivedCharEvent -= new MTBCanSrvReceivedCharEventHandler(this.OnCanSrvReceivedCharEvent);
                 }
@@ -194,7 +193,7 @@ namespace ZENLELIO.MTB.Api
             add
             {
                 this.m_CanSrvReceivedEvent = (MTBCanSrvReceivedEventHandler) Delegate.Combine(this.m_CanSrvReceivedEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_CanSrvReceivedEvent == value)
                 {
                     this.m_ServerInstance.CanSrvReceivedEvent += new MTBCanSrvReceivedEventHandler(this.OnCanSrvReceivedEvent);
                 }
@@ -202,7 +201,7 @@ namespace ZENLELIO.MTB.Api
             remove
             {
                 this.m_CanSrvReceivedEvent = (MTBCanSrvReceivedEventHandler)Delegate.Remove(this.m_CanSrvReceivedEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_CanSrvReceivedEvent == null)
                 {
                     this.m_ServerInstance.CanSrvReceivedEvent -= new MTBCanSrvReceivedEventHandler(this.OnCanSrvReceivedEvent);
                 }
@@ -217,7 +216,7 @@ namespace ZENLELIO.MTB.Api
             add
             {
                 this.m_CanSrvReceivedSyncEvent = (MTBCanSrvReceivedSyncEventHandler) Delegate.Combine(this.m_CanSrvReceivedSyncEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_CanSrvReceivedSyncEvent == value)
                 {
                     this.m_ServerInstance.CanSrvReceivedSyncEvent += new MTBCanSrvReceivedSyncEventHandler(this.OnCanSrvReceivedSyncEvent);
                 }
@@ -225,7 +224,7 @@ namespace ZENLELIO.MTB.Api
             remove
             {
                 this.m_CanSrvReceivedSyncEvent = (MTBCanSrvReceivedSyncEventHandler)Delegate.Remove(this.m_CanSrvReceivedSyncEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_CanSrvReceivedSyncEvent == null)
                 {
                     this.m_ServerInstance.CanSrvReceivedSyncEvent -= new MTBCanSrvReceivedSyncEventHandler(this.OnCanSrvReceivedSyncEvent);
                 }
@@ -241,7 +240,7 @@ namespace ZENLELIO.MTB.Api
             add
             {
                 this.m_CanSrvReceivedCANMessageEvent = (MTBCanSrvReceivedCANMessageEventHandler) Delegate.Combine(this.m_CanSrvReceivedCANMessageEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_CanSrvReceivedCANMessageEvent == value)
                 {
                     this.m_ServerInstance.CanSrvReceivedCANMessageEvent += new MTBCanSrvReceivedCANMessageEventHandler(this.OnCanSrvReceivedCANMessageEvent);
                 }
@@ -249,7 +248,7 @@ namespace ZENLELIO.MTB.Api
             remove
             {
                 this.m_CanSrvReceivedCANMessageEvent = (MTBCanSrvReceivedCANMessageEventHandler)Delegate.Remove(this.m_CanSrvReceivedCANMessageEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_CanSrvReceivedCANMessageEvent == null)
                 {
                     this.m_ServerInstance.CanSrvReceivedCANMessageEvent -= new MTBCanSrvReceivedCANMessageEventHandler(this.OnCanSrvReceivedCANMessageEvent);
                 }
@@ -265,7 +264,7 @@ namespace ZENLELIO.MTB.Api
             add
             {
                 this.m_CanSrvReceivedCANMessageSyncEvent = (MTBCanSrvReceivedCANMessageEventHandler) Delegate.Combine(this.m_CanSrvReceivedCANMessageSyncEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_CanSrvReceivedCANMessageSyncEvent == value)
                 {
                     this.m_ServerInstance.CanSrvReceivedCANMessageSyncEvent += new MTBCanSrvReceivedCANMessageEventHandler(this.OnCanSrvReceivedCANMessageSyncEvent);
                 }
@@ -273,7 +272,7 @@ namespace ZENLELIO.MTB.Api
             remove
             {
                 this.m_CanSrvReceivedCANMessageSyncEvent = (MTBCanSrvReceivedCANMessageEventHandler)Delegate.Remove(this.m_CanSrvReceivedCANMessageSyncEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_CanSrvReceivedCANMessageSyncEvent == null)
                 {
                     this.m_ServerInstance.CanSrvReceivedCANMessageSyncEvent -= new MTBCanSrvReceivedCANMessageEventHandler(this.OnCanSrvReceivedCANMessageSyncEvent);
                 }
@@ -288,7 +287,7 @@ namespace ZENLELIO.MTB.Api
             add
             {
                 this.m_CanSrvErrorNumberEvent = (MTBCanSrvErrorNumberEventHandler) Delegate.Combine(this.m_CanSrvErrorNumberEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_CanSrvErrorNumberEvent == value)
                 {
                     this.m_ServerInstance.CanSrvErrorNumberEvent += new MTBCanSrvErrorNumberEventHandler(this.OnCanSrvErrorNumberEvent);
                 }
@@ -296,7 +295,7 @@ namespace ZENLELIO.MTB.Api
             remove
             {
                 this.m_CanSrvErrorNumberEvent = (MTBCanSrvErrorNumberEventHandler)Delegate.Remove(this.m_CanSrvErrorNumberEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_CanSrvErrorNumberEvent == null)
                 {
                     this.m_ServerInstance.CanSrvErrorNumberEvent -= new MTBCanSrvErrorNumberEventHandler(this.OnCanSrvErrorNumberEvent);
                 }
@@ -311,7 +310,7 @@ namespace ZENLELIO.MTB.Api
             add
             {
                 this.m_CanSrvErrorDescriptionEvent = (MTBCanSrvErrorDescriptionEventHandler) Delegate.Combine(this.m_CanSrvErrorDescriptionEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_CanSrvErrorDescriptionEvent == value)
                 {
                     this.m_ServerInstance.CanSrvErrorDescriptionEvent += new MTBCanSrvErrorDescriptionEventHandler(this.OnCanSrvErrorDescriptionEvent);
                 }
@@ -319,7 +318,7 @@ namespace ZENLELIO.MTB.Api
             remove
             {
                 this.m_CanSrvErrorDescriptionEvent = (MTBCanSrvErrorDescriptionEventHandler)Delegate.Remove(this.m_CanSrvErrorDescriptionEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_CanSrvErrorDescriptionEvent == null)
                 {
                     this.m_ServerInstance.CanSrvErrorDescriptionEvent -= new MTBCanSrvErrorDescriptionEventHandler(this.OnCanSrvErrorDescriptionEvent);
                 }
@@ -334,7 +333,7 @@ namespace ZENLELIO.MTB.Api
             add
             {
                 this.m_CanSrvErrorEvent = (MTBCanSrvErrorEventHandler) Delegate.Combine(this.m_CanSrvErrorEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_CanSrvErrorEvent == value)
                 {
                     this.m_ServerInstance.CanSrvErrorEvent += new MTBCanSrvErrorEventHandler(this.OnCanSrvErrorEvent);
                 }
@@ -342,7 +341,7 @@ namespace ZENLELIO.MTB.Api
             remove
             {
                 this.m_CanSrvErrorEvent = (MTBCanSrvErrorEventHandler) Delegate.Remove(this.m_CanSrvErrorEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_CanSrvErrorEvent == null)
                 {
                     this.m_ServerInstance.CanSrvErrorEvent -= new MTBCanSrvErrorEventHandler(this.OnCanSrvErrorEvent);
                 }

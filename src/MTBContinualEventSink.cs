@@ -36,13 +36,13 @@ namespace ZENLELIO.MTB.Api
         /// </summary>
         public event MTBContinualPositionChangedHandler MTBPositionChangedEvent
         {
-            // Each add attaches one more OnPositionChanged forwarder to the server while one is
-            // attached, and each remove detaches one. Delegate equality on target and method lets
+            // While advised, the first add attaches the OnPositionChanged forwarder to the server,
+            // and removing the last handler detaches it. Delegate equality on target and method lets
             // a fresh delegate find the attached one.
             add
             {
                 this.m_MTBPositionChangedEvent = (MTBContinualPositionChangedHandler) Delegate.Combine(this.m_MTBPositionChangedEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_MTBPositionChangedEvent == value)
                 {
                     this.m_ServerInstance.MTBPositionChangedEvent += new MTBContinualPositionChangedHandler(this.OnPositionChanged);
                 }
@@ -50,7 +50,7 @@ namespace ZENLELIO.MTB.Api
             remove
             {
                 this.m_MTBPositionChangedEvent = (MTBContinualPositionChangedHandler) Delegate.Remove(this.m_MTBPositionChangedEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_MTBPositionChangedEvent == null)
                 {
                     this.m_ServerInstance.MTBPositionChangedEvent -= new MTBContinualPositionChangedHandler(this.OnPositionChanged);
                 }
@@ -66,7 +66,7 @@ namespace ZENLELIO.MTB.Api
             add
             {
                 this.m_MTBTargetPositionChangedEvent = (MTBContinualTargetPositionChangedHandler) Delegate.Combine(this.m_MTBTargetPositionChangedEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_MTBTargetPositionChangedEvent == value)
                 {
                     this.m_ServerInstance.MTBTargetPositionChangedEvent += new MTBContinualTargetPositionChangedHandler(this.OnTargetPositionChanged);
                 }
@@ -74,7 +74,7 @@ namespace ZENLELIO.MTB.Api
             remove
             {
                 this.m_MTBTargetPositionChangedEvent = (MTBContinualTargetPositionChangedHandler) Delegate.Remove(this.m_MTBTargetPositionChangedEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_MTBTargetPositionChangedEvent == null)
                 {
                     this.m_ServerInstance.MTBTargetPositionChangedEvent -= new MTBContinualTargetPositionChangedHandler(this.OnTargetPositionChanged);
                 }
@@ -90,7 +90,7 @@ namespace ZENLELIO.MTB.Api
             add
             {
                 this.m_MTBPositionSettledEvent = (MTBContinualPositionSettledHandler) Delegate.Combine(this.m_MTBPositionSettledEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_MTBPositionSettledEvent == value)
                 {
                     this.m_ServerInstance.MTBPositionSettledEvent += new MTBContinualPositionSettledHandler(this.OnPositionSettled);
                 }
@@ -98,7 +98,7 @@ namespace ZENLELIO.MTB.Api
             remove
             {
                 this.m_MTBPositionSettledEvent = (MTBContinualPositionSettledHandler) Delegate.Remove(this.m_MTBPositionSettledEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_MTBPositionSettledEvent == null)
                 {
                     this.m_ServerInstance.MTBPositionSettledEvent -= new MTBContinualPositionSettledHandler(this.OnPositionSettled);
                 }
@@ -114,7 +114,7 @@ namespace ZENLELIO.MTB.Api
             add
             {
                 this.m_MTBHWLimitReachedEvent = (MTBContinualHWLimitReachedHandler) Delegate.Combine(this.m_MTBHWLimitReachedEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_MTBHWLimitReachedEvent == value)
                 {
                     this.m_ServerInstance.MTBHWLimitReachedEvent += new MTBContinualHWLimitReachedHandler(this.OnHWLimitReached);
                 }
@@ -122,7 +122,7 @@ namespace ZENLELIO.MTB.Api
             remove
             {
                 this.m_MTBHWLimitReachedEvent = (MTBContinualHWLimitReachedHandler) Delegate.Remove(this.m_MTBHWLimitReachedEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_MTBHWLimitReachedEvent == null)
                 {
                     this.m_ServerInstance.MTBHWLimitReachedEvent -= new MTBContinualHWLimitReachedHandler(this.OnHWLimitReached);
                 }
@@ -138,7 +138,7 @@ namespace ZENLELIO.MTB.Api
             add
             {
                 this.m_MTBPositionRangeChangedEvent = (MTBContinualPositionRangeChangedHandler) Delegate.Combine(this.m_MTBPositionRangeChangedEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_MTBPositionRangeChangedEvent == value)
                 {
                     this.m_ServerInstance.MTBPositionRangeChangedEvent += new MTBContinualPositionRangeChangedHandler(this.OnPositionRangeChanged);
                 }
@@ -146,7 +146,7 @@ namespace ZENLELIO.MTB.Api
             remove
             {
                 this.m_MTBPositionRangeChangedEvent = (MTBContinualPositionRangeChangedHandler) Delegate.Remove(this.m_MTBPositionRangeChangedEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_MTBPositionRangeChangedEvent == null)
                 {
                     this.m_ServerInstance.MTBPositionRangeChangedEvent -= new MTBContinualPositionRangeChangedHandler(this.OnPositionRangeChanged);
                 }

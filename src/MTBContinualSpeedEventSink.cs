@@ -22,28 +22,27 @@ namespace ZENLELIO.MTB.Api
 
     #region event stuff
     /// <summary>
-    /// Local subscribers; the add and remove accessors below mirror every change as a forwarding
-    /// handler on the server while one is attached.
+    /// Local subscribers; while a server is attached, the accessors below keep one forwarding
+    /// handler on it as long as there is a subscriber.
     /// </summary>
     private MTBContinualSpeedChangedHandler m_MTBContinualSpeedChangedEvent;
     public event MTBContinualSpeedChangedHandler MTBContinualSpeedChangedEvent
     {
-			// Each add adds a new forwarding handler, so N local subscribers give N server
-			// registrations and each server event is forwarded N times.
+			// The first local subscriber adds the forwarding handler, so each server event is
+			// forwarded once, whatever the number of subscribers.
 			add
 			{
 				m_MTBContinualSpeedChangedEvent += value; 
-				if (null != m_ServerInstance)
+				if (null != m_ServerInstance && m_MTBContinualSpeedChangedEvent == value)
 				{
 					m_ServerInstance.MTBContinualSpeedChangedEvent+=new MTBContinualSpeedChangedHandler(this.OnContinualSpeedChanged);
 				}
 			}
-			// Each remove drops one forwarding handler so the server count follows the local
-			// subscriber count.
+			// Removing the last local subscriber drops the forwarding handler.
 			remove
 			{
 				m_MTBContinualSpeedChangedEvent -= value;
-				if (null != m_ServerInstance)
+				if (null != m_ServerInstance && m_MTBContinualSpeedChangedEvent == null)
 				{
 					m_ServerInstance.MTBContinualSpeedChangedEvent-=new MTBContinualSpeedChangedHandler(this.OnContinualSpeedChanged);
 				}
@@ -77,7 +76,7 @@ namespace ZENLELIO.MTB.Api
 			add
 			{
 				m_MTBContinualStartSpeedChangedEvent += value; 
-				if (null != m_ServerInstance)
+				if (null != m_ServerInstance && m_MTBContinualStartSpeedChangedEvent == value)
 				{
 					m_ServerInstance.MTBContinualStartSpeedChangedEvent+=new MTBContinualSpeedStartSpeedChangedHandler(this.OnContinualStartSpeedChanged);
 				}
@@ -85,7 +84,7 @@ namespace ZENLELIO.MTB.Api
 			remove
 			{
 				m_MTBContinualStartSpeedChangedEvent -= value;
-				if (null != m_ServerInstance)
+				if (null != m_ServerInstance && m_MTBContinualStartSpeedChangedEvent == null)
 				{
 					m_ServerInstance.MTBContinualStartSpeedChangedEvent-=new MTBContinualSpeedStartSpeedChangedHandler(this.OnContinualStartSpeedChanged);
 				}
@@ -117,7 +116,7 @@ namespace ZENLELIO.MTB.Api
 			add
 			{
 				m_MTBContinualAccelerationChangedEvent += value; 
-				if (null != m_ServerInstance)
+				if (null != m_ServerInstance && m_MTBContinualAccelerationChangedEvent == value)
 				{
 					m_ServerInstance.MTBContinualAccelerationChangedEvent+=new MTBContinualSpeedAccelerationChangedHandler(this.OnContinualAccelerationChanged);
 				}
@@ -125,7 +124,7 @@ namespace ZENLELIO.MTB.Api
 			remove
 			{
 				m_MTBContinualAccelerationChangedEvent -= value;
-				if (null != m_ServerInstance)
+				if (null != m_ServerInstance && m_MTBContinualAccelerationChangedEvent == null)
 				{
 					m_ServerInstance.MTBContinualAccelerationChangedEvent-=new MTBContinualSpeedAccelerationChangedHandler(this.OnContinualAccelerationChanged);
 				}
@@ -207,8 +206,7 @@ namespace ZENLELIO.MTB.Api
 			// Paired with GetEventQueueWorker in Advise.
 			ReleaseEventQueueWorker();
 
-			// Each line removes a single forwarding handler, even if several were added through
-			// the accessors.
+			// Each line removes the single forwarding handler of its event.
 			m_ServerInstance.MTBContinualSpeedChangedEvent -= new MTBContinualSpeedChangedHandler(this.OnContinualSpeedChanged);
 			m_ServerInstance.MTBContinualStartSpeedChangedEvent -= new MTBContinualSpeedStartSpeedChangedHandler(this.OnContinualStartSpeedChanged);
 			m_ServerInstance.MTBContinualAccelerationChangedEvent -= new MTBContinualSpeedAccelerationChangedHandler(this.OnContinualAccelerationChanged);

@@ -31,10 +31,10 @@ namespace ZENLELIO.MTB.Api
 			{
 				// Kept locally so the handler survives across Unadvise and a later Advise.
 				m_MTBZoomCouplingChangedEvent += value;
-				if(m_ServerInstance != null)
+				if(m_ServerInstance != null && m_MTBZoomCouplingChangedEvent == value)
 				{
-					// Each client handler adds a server subscription, so a notification reaches
-					// the relay once per handler.
+					// The first client handler adds the server subscription, so a notification reaches
+					// the relay once.
 					m_ServerInstance.MTBZoomCouplingChangedEvent += new Api.MTBCoupledZoomCouplingChangedHandler(this.OnZoomCouplingChanged);
 				}
 				
@@ -42,7 +42,7 @@ namespace ZENLELIO.MTB.Api
 			remove
 			{
 				m_MTBZoomCouplingChangedEvent -= value;
-				if(m_ServerInstance != null)
+				if(m_ServerInstance != null && m_MTBZoomCouplingChangedEvent == null)
 				{
 					m_ServerInstance.MTBZoomCouplingChangedEvent -= new Api.MTBCoupledZoomCouplingChangedHandler(this.OnZoomCouplingChanged);
 				}	

@@ -34,7 +34,7 @@ namespace ZENLELIO.MTB.Api
 				// whether to hook the server.
 				m_MTBMonitorEnabledEvent += value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBMonitorEnabledEvent == value)
 				{
 					m_ServerInstance.MTBMonitorEnabledEvent += new MTBMonitorEnabledHandler(OnMTBMonitorEnabledEvent);
 				}
@@ -45,7 +45,7 @@ namespace ZENLELIO.MTB.Api
 				// with any multicast delegate.
 				m_MTBMonitorEnabledEvent -= value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBMonitorEnabledEvent == null)
 				{
 					m_ServerInstance.MTBMonitorEnabledEvent -= new MTBMonitorEnabledHandler(OnMTBMonitorEnabledEvent);
 				}
@@ -59,7 +59,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBMonitorMessageEvent += value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBMonitorMessageEvent == value)
 				{
 					m_ServerInstance.MTBMonitorMessageEvent += new MTBMonitorMessageHandler(OnMTBMonitorMessageEvent);
 				}
@@ -68,7 +68,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBMonitorMessageEvent -= value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBMonitorMessageEvent == null)
 				{
 					m_ServerInstance.MTBMonitorMessageEvent -= new MTBMonitorMessageHandler(OnMTBMonitorMessageEvent);
 				}
@@ -200,7 +200,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBTriggerModeChangedEvent += value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBTriggerModeChangedEvent == value)
 				{
 					m_ServerInstance.MTBTriggerModeChangedEvent += new MTBTriggerModeChangedHandler(OnTriggerModeChanged);
 				}
@@ -209,7 +209,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBTriggerModeChangedEvent -= value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBTriggerModeChangedEvent == null)
 				{
 					m_ServerInstance.MTBTriggerModeChangedEvent -= new MTBTriggerModeChangedHandler(OnTriggerModeChanged);
 				}
@@ -308,7 +308,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBDiskRotationOnOffChangedEvent += value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBDiskRotationOnOffChangedEvent == value)
 				{
 					m_ServerInstance.MTBDiskRotationOnOffChangedEvent += new MTBCSUDiskRotationOnOffChangedHandler(OnCSUDiskRotationOnOffChanged);
 				}
@@ -317,7 +317,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBDiskRotationOnOffChangedEvent -= value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBDiskRotationOnOffChangedEvent == null)
 				{
 					m_ServerInstance.MTBDiskRotationOnOffChangedEvent -= new MTBCSUDiskRotationOnOffChangedHandler(OnCSUDiskRotationOnOffChanged);
 				}
@@ -414,14 +414,14 @@ namespace ZENLELIO.MTB.Api
 			add {
 				m_MTBControlModeChangedEvent += value;
 
-				if (m_ServerInstance != null) {
+				if (m_ServerInstance != null && m_MTBControlModeChangedEvent == value) {
 					m_ServerInstance.MTBControlModeChangedEvent += new MTBAOTFControlModeChangedHandler (OnControlModeChangedChanged);
 				}
 			}
 			remove {
 				m_MTBControlModeChangedEvent -= value;
 
-				if (m_ServerInstance != null) {
+				if (m_ServerInstance != null && m_MTBControlModeChangedEvent == null) {
 					m_ServerInstance.MTBControlModeChangedEvent -= new MTBAOTFControlModeChangedHandler (OnControlModeChangedChanged);
 				}
 			}
@@ -514,14 +514,14 @@ namespace ZENLELIO.MTB.Api
 			add {
 				m_MTBControlModeChangedEvent += value;
 
-				if (m_ServerInstance != null) {
+				if (m_ServerInstance != null && m_MTBControlModeChangedEvent == value) {
 					m_ServerInstance.MTBControlModeChangedEvent += new MTBAOTFControlModeChangedHandler (OnControlModeChanged);
 				}
 			}
 			remove {
 				m_MTBControlModeChangedEvent -= value;
 
-				if (m_ServerInstance != null) {
+				if (m_ServerInstance != null && m_MTBControlModeChangedEvent == null) {
 					m_ServerInstance.MTBControlModeChangedEvent -= new MTBAOTFControlModeChangedHandler (OnControlModeChanged);
 				}
 			}
@@ -613,7 +613,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBCanSwitchOnChangedEvent += value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBCanSwitchOnChangedEvent == value)
 				{
 					m_ServerInstance.MTBCanSwitchOnChangedEvent += new MTBCanSwitchOnChangedHandler(OnCanSwitchOnChanged);
 				}
@@ -622,7 +622,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBCanSwitchOnChangedEvent -= value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBCanSwitchOnChangedEvent == null)
 				{
 					m_ServerInstance.MTBCanSwitchOnChangedEvent -= new MTBCanSwitchOnChangedHandler(OnCanSwitchOnChanged);
 				}
@@ -636,7 +636,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBOutputChannelChangedEvent += value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBOutputChannelChangedEvent == value)
 				{
 					m_ServerInstance.MTBOutputChannelChangedEvent += new MTBOutputChannelChangedHandler(OnOutputChannelChanged);
 				}
@@ -645,7 +645,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBOutputChannelChangedEvent -= value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBOutputChannelChangedEvent == null)
 				{
 					m_ServerInstance.MTBOutputChannelChangedEvent -= new MTBOutputChannelChangedHandler(OnOutputChannelChanged);
 				}
@@ -762,14 +762,14 @@ namespace ZENLELIO.MTB.Api
 			add {
 				m_MTBCameraInfoChangedEvent += value;
 
-				if (m_ServerInstance != null) {
+				if (m_ServerInstance != null && m_MTBCameraInfoChangedEvent == value) {
 					m_ServerInstance.MTBCameraInfoChangedEvent += new MTBCameraInfoChangedHandler (OnMTBCameraInfoChanged);
 				}
 			}
 			remove {
 				m_MTBCameraInfoChangedEvent -= value;
 
-				if (m_ServerInstance != null) {
+				if (m_ServerInstance != null && m_MTBCameraInfoChangedEvent == null) {
 					m_ServerInstance.MTBCameraInfoChangedEvent -= new MTBCameraInfoChangedHandler (OnMTBCameraInfoChanged);
 				}
 			}
@@ -858,7 +858,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBVignettingFreeLimitChangedEvent += value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBVignettingFreeLimitChangedEvent == value)
 				{
 					m_ServerInstance.MTBVignettingFreeLimitChangedEvent += new MTBZoomVignettingFreeLimitChangedHandler(OnMTBZoomVignettingFreeLimitChanged);
 				}
@@ -867,7 +867,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBVignettingFreeLimitChangedEvent -= value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBVignettingFreeLimitChangedEvent == null)
 				{
 					m_ServerInstance.MTBVignettingFreeLimitChangedEvent -= new MTBZoomVignettingFreeLimitChangedHandler(OnMTBZoomVignettingFreeLimitChanged);
 				}
@@ -963,7 +963,7 @@ namespace ZENLELIO.MTB.Api
       {
         m_MTBInputSelectionChangedEvent += value;
 
-        if (m_ServerInstance != null)
+        if (m_ServerInstance != null && m_MTBInputSelectionChangedEvent == value)
         {
           m_ServerInstance.MTBInputSelectionChangedEvent += new MTBAMPTriggerChannelInputSelectionChangedHandler(OnMTBInputSelectionChanged);
         }
@@ -972,7 +972,7 @@ namespace ZENLELIO.MTB.Api
       {
         m_MTBInputSelectionChangedEvent -= value;
 
-        if (m_ServerInstance != null)
+        if (m_ServerInstance != null && m_MTBInputSelectionChangedEvent == null)
         {
           m_ServerInstance.MTBInputSelectionChangedEvent -= new MTBAMPTriggerChannelInputSelectionChangedHandler(OnMTBInputSelectionChanged);
         }
@@ -986,7 +986,7 @@ namespace ZENLELIO.MTB.Api
       {
         m_MTBEdgeModeConfigurationChangedEvent += value;
 
-        if (m_ServerInstance != null)
+        if (m_ServerInstance != null && m_MTBEdgeModeConfigurationChangedEvent == value)
         {
           m_ServerInstance.MTBEdgeModeConfigurationChangedEvent += new MTBAMPTriggerChannelEdgeModeConfigurationChangedHandler(OnMTBEdgeModeConfigurationChanged);
         }
@@ -995,7 +995,7 @@ namespace ZENLELIO.MTB.Api
       {
         m_MTBEdgeModeConfigurationChangedEvent -= value;
 
-        if (m_ServerInstance != null)
+        if (m_ServerInstance != null && m_MTBEdgeModeConfigurationChangedEvent == null)
         {
           m_ServerInstance.MTBEdgeModeConfigurationChangedEvent -= new MTBAMPTriggerChannelEdgeModeConfigurationChangedHandler(OnMTBEdgeModeConfigurationChanged);
         }

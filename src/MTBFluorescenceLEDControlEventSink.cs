@@ -42,12 +42,12 @@ namespace ZENLELIO.MTB.Api
         /// </summary>
         public event MTBFluorescenceLEDControlOperationModeChangedHandler MTBOperationModeChangedEvent
         {
-            // While advised, every add attaches one more relay on the device; before Advise only
+            // While advised, the first add attaches the relay on the device; before Advise only
             // the local list changes.
             add
             {
                 m_MTBOperationModeChangedEvent += value;
-                if (m_ServerInstance != null)
+                if (m_ServerInstance != null && m_MTBOperationModeChangedEvent == value)
                 {
                     m_ServerInstance.MTBOperationModeChangedEvent += new MTBFluorescenceLEDControlOperationModeChangedHandler(OnOperationModeChanged);
                 }
@@ -55,7 +55,7 @@ namespace ZENLELIO.MTB.Api
             remove
             {
                 m_MTBOperationModeChangedEvent -= value;
-                if (m_ServerInstance != null)
+                if (m_ServerInstance != null && m_MTBOperationModeChangedEvent == null)
                 {
                     m_ServerInstance.MTBOperationModeChangedEvent -= new MTBFluorescenceLEDControlOperationModeChangedHandler(OnOperationModeChanged);
                 }
@@ -78,17 +78,16 @@ namespace ZENLELIO.MTB.Api
             add
             {
                 m_MTBTriggerBufferEntryChangedEvent += value;
-                if (m_ServerInstance != null)
+                if (m_ServerInstance != null && m_MTBTriggerBufferEntryChangedEvent == value)
                 {
                     m_ServerInstance.MTBTriggerBufferEntryChangedEvent += new MTBFluorescenceLEDControlTriggerBufferEntryChangedHandler(OnTriggerBufferEntryChanged);
                 }
             }
-            // While advised, every remove detaches one relay on the device to balance the earlier
-            // add.
+            // While advised, removing the last handler detaches the relay on the device.
             remove
             {
                 m_MTBTriggerBufferEntryChangedEvent -= value;
-                if (m_ServerInstance != null)
+                if (m_ServerInstance != null && m_MTBTriggerBufferEntryChangedEvent == null)
                 {
                     m_ServerInstance.MTBTriggerBufferEntryChangedEvent -= new MTBFluorescenceLEDControlTriggerBufferEntryChangedHandler(OnTriggerBufferEntryChanged);
                 }
@@ -109,7 +108,7 @@ namespace ZENLELIO.MTB.Api
             add
             {
                 m_MTBInvertTriggerSignalChangedEvent += value;
-                if (m_ServerInstance != null)
+                if (m_ServerInstance != null && m_MTBInvertTriggerSignalChangedEvent == value)
                 {
                     m_ServerInstance.MTBInvertTriggerSignalChangedEvent += new MTBFluorescenceLEDControlInvertTriggerSignalChangedHandler(OnInvertTriggerSignalChangedEvent);
                 }
@@ -117,7 +116,7 @@ namespace ZENLELIO.MTB.Api
             remove
             {
                 m_MTBInvertTriggerSignalChangedEvent -= value;
-                if (m_ServerInstance != null)
+                if (m_ServerInstance != null && m_MTBInvertTriggerSignalChangedEvent == null)
                 {
                     m_ServerInstance.MTBInvertTriggerSignalChangedEvent -= new MTBFluorescenceLEDControlInvertTriggerSignalChangedHandler(OnInvertTriggerSignalChangedEvent);
                 }

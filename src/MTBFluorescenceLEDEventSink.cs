@@ -42,22 +42,21 @@ namespace ZENLELIO.MTB.Api
         /// </summary>
         public event MTBFluorescenceLEDPulseDurationChangedHandler MTBPulseDurationChangedEvent
         {
-            // While advised, every add also attaches one more relay on the device. The local list
+            // While advised, the first add also attaches the relay on the device. The local list
             // is updated first so Advise finds it.
             add
             {
                 m_MTBPulseDurationChangedEvent += value;
-                if (m_ServerInstance != null)
+                if (m_ServerInstance != null && m_MTBPulseDurationChangedEvent == value)
                 {
                     m_ServerInstance.MTBPulseDurationChangedEvent += new MTBFluorescenceLEDPulseDurationChangedHandler(OnPulseDurationChanged);
                 }
             }
-            // While advised, every remove detaches one relay from the device, matching the relay
-            // added for that handler.
+            // While advised, removing the last handler detaches the relay from the device.
             remove
             {
                 m_MTBPulseDurationChangedEvent -= value;
-                if (m_ServerInstance != null)
+                if (m_ServerInstance != null && m_MTBPulseDurationChangedEvent == null)
                 {
                     m_ServerInstance.MTBPulseDurationChangedEvent -= new MTBFluorescenceLEDPulseDurationChangedHandler(OnPulseDurationChanged);
                 }
@@ -78,7 +77,7 @@ namespace ZENLELIO.MTB.Api
             add
             {
                 m_MTBTriggerChannelChangedEvent += value;
-                if (m_ServerInstance != null)
+                if (m_ServerInstance != null && m_MTBTriggerChannelChangedEvent == value)
                 {
                     m_ServerInstance.MTBTriggerChannelChangedEvent += new MTBFluorescenceLEDTriggerChannelChangedHandler(OnTriggerChannelChanged);
                 }
@@ -86,7 +85,7 @@ namespace ZENLELIO.MTB.Api
             remove
             {
                 m_MTBTriggerChannelChangedEvent -= value;
-                if (m_ServerInstance != null)
+                if (m_ServerInstance != null && m_MTBTriggerChannelChangedEvent == null)
                 {
                     m_ServerInstance.MTBTriggerChannelChangedEvent -= new MTBFluorescenceLEDTriggerChannelChangedHandler(OnTriggerChannelChanged);
                 }

@@ -42,22 +42,21 @@ namespace ZENLELIO.MTB.Api
         /// </summary>
         public event MTBFluorescenceLEDShutterTriggerChannelChangedHandler MTBTriggerChannelChangedEvent
         {
-            // While advised, every add also attaches one relay on the device. The local list goes
+            // While advised, the first add also attaches the relay on the device. The local list goes
             // first so that Advise can see earlier handlers.
             add
             {
                 m_MTBTriggerChannelChangedEvent += value;
-                if (m_ServerInstance != null)
+                if (m_ServerInstance != null && m_MTBTriggerChannelChangedEvent == value)
                 {
                     m_ServerInstance.MTBTriggerChannelChangedEvent += new MTBFluorescenceLEDShutterTriggerChannelChangedHandler(OnTriggerChannelChanged);
                 }
             }
-            // While advised, every remove detaches one device relay, keeping the relays paired
-            // with the adds.
+            // While advised, removing the last handler detaches the device relay.
             remove
             {
                 m_MTBTriggerChannelChangedEvent -= value;
-                if (m_ServerInstance != null)
+                if (m_ServerInstance != null && m_MTBTriggerChannelChangedEvent == null)
                 {
                     m_ServerInstance.MTBTriggerChannelChangedEvent -= new MTBFluorescenceLEDShutterTriggerChannelChangedHandler(OnTriggerChannelChanged);
                 }

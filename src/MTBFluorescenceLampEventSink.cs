@@ -22,18 +22,18 @@ namespace ZENLELIO.MTB.Api
     #region event stuff
 
     /// <summary>
-    /// Local subscribers; the accessors keep one server forwarding handler per subscriber while
-    /// attached.
+    /// Local subscribers; while attached, the accessors keep one server forwarding handler
+    /// as long as there is a subscriber.
     /// </summary>
     private MTBFluorescenceLampLevelChangedHandler m_MTBLevelChangedEvent;
     public event MTBFluorescenceLampLevelChangedHandler MTBLevelChangedEvent
     {
-			// Adding a subscriber adds one more server registration, so a level event is forwarded
-			// once per subscriber.
+			// The first subscriber adds the server registration, so a level event is forwarded
+			// once.
 			add
 			{
 				m_MTBLevelChangedEvent += value;   
-				if (null != m_ServerInstance)
+				if (null != m_ServerInstance && m_MTBLevelChangedEvent == value)
 				{
 					m_ServerInstance.MTBLevelChangedEvent += new MTBFluorescenceLampLevelChangedHandler(this.OnLevelChanged);
 				}
@@ -41,7 +41,7 @@ namespace ZENLELIO.MTB.Api
 			remove
 			{
 				m_MTBLevelChangedEvent -= value;
-				if (null != m_ServerInstance)
+				if (null != m_ServerInstance && m_MTBLevelChangedEvent == null)
 				{
 					m_ServerInstance.MTBLevelChangedEvent -= new MTBFluorescenceLampLevelChangedHandler(this.OnLevelChanged);
 				}
@@ -72,7 +72,7 @@ namespace ZENLELIO.MTB.Api
 			add
 			{
 				m_MTBLevelPositionChangedEvent += value;    
-				if (null != m_ServerInstance)
+				if (null != m_ServerInstance && m_MTBLevelPositionChangedEvent == value)
 				{
 					m_ServerInstance.MTBLevelPositionChangedEvent += new MTBFluorescenceLampLevelPositionChangedHandler(this.OnLevelPositionChanged);
 				}
@@ -80,7 +80,7 @@ namespace ZENLELIO.MTB.Api
 			remove
 			{
 				m_MTBLevelPositionChangedEvent -= value;
-				if (null != m_ServerInstance)
+				if (null != m_ServerInstance && m_MTBLevelPositionChangedEvent == null)
 				{
 					m_ServerInstance.MTBLevelPositionChangedEvent -= new MTBFluorescenceLampLevelPositionChangedHandler(this.OnLevelPositionChanged);
 				}
@@ -111,7 +111,7 @@ namespace ZENLELIO.MTB.Api
 			add
 			{
 				m_MTBWarmingUpChangedEvent += value;    
-				if (null != m_ServerInstance)
+				if (null != m_ServerInstance && m_MTBWarmingUpChangedEvent == value)
 				{
 					m_ServerInstance.MTBWarmingUpChangedEvent += new MTBFluorescenceLampWarmingUpChangedHandler(this.OnWarmingUpChanged);
 				}
@@ -119,7 +119,7 @@ namespace ZENLELIO.MTB.Api
 			remove
 			{
 				m_MTBWarmingUpChangedEvent -= value;
-				if (null != m_ServerInstance)
+				if (null != m_ServerInstance && m_MTBWarmingUpChangedEvent == null)
 				{
 					m_ServerInstance.MTBWarmingUpChangedEvent -= new MTBFluorescenceLampWarmingUpChangedHandler(this.OnWarmingUpChanged);
 				}

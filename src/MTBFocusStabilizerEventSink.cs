@@ -42,21 +42,21 @@ namespace ZENLELIO.MTB.Api
         /// </summary>
         public event MTBFocusStabilizerPeriodicallyOnOffChangedHandler MTBPeriodicallyOnOffChangedEvent
         {
-            // While advised, every add attaches one more relay on the device; otherwise only the
+            // While advised, the first add attaches the relay on the device; otherwise only the
             // local list grows until Advise.
             add
             {
                 m_MTBPeriodicallyOnOffChangedEvent += value;
-                if (m_ServerInstance != null)
+                if (m_ServerInstance != null && m_MTBPeriodicallyOnOffChangedEvent == value)
                 {
                     m_ServerInstance.MTBPeriodicallyOnOffChangedEvent += new MTBFocusStabilizerPeriodicallyOnOffChangedHandler(OnMTBPeriodicallyOnOffChangedEvent);
                 }
             }
-            // While advised, every remove detaches one relay from the device, mirroring the add.
+            // While advised, removing the last handler detaches the relay from the device.
             remove
             {
                 m_MTBPeriodicallyOnOffChangedEvent -= value;
-                if (m_ServerInstance != null)
+                if (m_ServerInstance != null && m_MTBPeriodicallyOnOffChangedEvent == null)
                 {
                     m_ServerInstance.MTBPeriodicallyOnOffChangedEvent -= new MTBFocusStabilizerPeriodicallyOnOffChangedHandler(OnMTBPeriodicallyOnOffChangedEvent);
                 }
@@ -76,7 +76,7 @@ namespace ZENLELIO.MTB.Api
             add
             {
                 m_MTBPeriodChangedEvent += value;
-                if (m_ServerInstance != null)
+                if (m_ServerInstance != null && m_MTBPeriodChangedEvent == value)
                 {
                     m_ServerInstance.MTBPeriodChangedEvent += new MTBFocusStabilizerPeriodChangedHandler(OnMTBPeriodChangedEvent);
                 }
@@ -84,7 +84,7 @@ namespace ZENLELIO.MTB.Api
             remove
             {
                 m_MTBPeriodChangedEvent -= value;
-                if (m_ServerInstance != null)
+                if (m_ServerInstance != null && m_MTBPeriodChangedEvent == null)
                 {
                     m_ServerInstance.MTBPeriodChangedEvent -= new MTBFocusStabilizerPeriodChangedHandler(OnMTBPeriodChangedEvent);
                 }
@@ -107,7 +107,7 @@ namespace ZENLELIO.MTB.Api
             add
             {
                 m_MTBDataChangedEvent += value;
-                if (m_ServerInstance != null)
+                if (m_ServerInstance != null && m_MTBDataChangedEvent == value)
                 {
                     m_ServerInstance.MTBDataChangedEvent += new MTBFocusStabilizerDataChangedHandler(OnMTBDataChangedEvent);
                 }
@@ -115,7 +115,7 @@ namespace ZENLELIO.MTB.Api
             remove
             {
                 m_MTBDataChangedEvent -= value;
-                if (m_ServerInstance != null)
+                if (m_ServerInstance != null && m_MTBDataChangedEvent == null)
                 {
                     m_ServerInstance.MTBDataChangedEvent -= new MTBFocusStabilizerDataChangedHandler(OnMTBDataChangedEvent);
                 }
@@ -136,7 +136,7 @@ namespace ZENLELIO.MTB.Api
             add
             {
                 m_MTBExclusiveModeChangedEvent += value;
-                if (m_ServerInstance != null)
+                if (m_ServerInstance != null && m_MTBExclusiveModeChangedEvent == value)
                 {
                     m_ServerInstance.MTBExclusiveModeChangedEvent += new MTBFocusStabilizerExclusiveModeChangedHandler(OnMTBExclusiveModeChangedEvent);
                 }
@@ -144,7 +144,7 @@ namespace ZENLELIO.MTB.Api
             remove
             {
                 m_MTBExclusiveModeChangedEvent -= value;
-                if (m_ServerInstance != null)
+                if (m_ServerInstance != null && m_MTBExclusiveModeChangedEvent == null)
                 {
                     m_ServerInstance.MTBExclusiveModeChangedEvent -= new MTBFocusStabilizerExclusiveModeChangedHandler(OnMTBExclusiveModeChangedEvent);
                 }
@@ -164,7 +164,7 @@ namespace ZENLELIO.MTB.Api
             add
             {
                 m_MTBDeviationChangedEvent += value;
-                if (m_ServerInstance != null)
+                if (m_ServerInstance != null && m_MTBDeviationChangedEvent == value)
                 {
                     m_ServerInstance.MTBDeviationChangedEvent += new MTBFocusStabilizerDeviationChangedHandler(OnMTBDeviationChangedEvent);
                 }
@@ -172,7 +172,7 @@ namespace ZENLELIO.MTB.Api
             remove
             {
                 m_MTBDeviationChangedEvent -= value;
-                if (m_ServerInstance != null)
+                if (m_ServerInstance != null && m_MTBDeviationChangedEvent == null)
                 {
                     m_ServerInstance.MTBDeviationChangedEvent -= new MTBFocusStabilizerDeviationChangedHandler(OnMTBDeviationChangedEvent);
                 }

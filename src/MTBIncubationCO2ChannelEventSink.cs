@@ -31,10 +31,10 @@ namespace ZENLELIO.MTB.Api
 			{
 				// Saved locally first so Advise can hook the server event afterwards.
 				m_MTBSaturationChangedEvent += value;
-				if(m_ServerInstance != null)
+				if(m_ServerInstance != null && m_MTBSaturationChangedEvent == value)
 				{
-					// Each added handler adds one server subscription, so handlers run once per
-					// subscription.
+					// The first added handler adds the server subscription, so handlers run once for each
+					// notification.
 					m_ServerInstance.MTBSaturationChangedEvent += new Api.MTBIncubationCO2SaturationChangedHandler(this.OnSaturationChanged);
 				}
 				
@@ -42,7 +42,7 @@ namespace ZENLELIO.MTB.Api
 			remove
 			{
 				m_MTBSaturationChangedEvent -= value;
-				if(m_ServerInstance != null)
+				if(m_ServerInstance != null && m_MTBSaturationChangedEvent == null)
 				{
 					m_ServerInstance.MTBSaturationChangedEvent -= new Api.MTBIncubationCO2SaturationChangedHandler(this.OnSaturationChanged);
 				}	

@@ -31,19 +31,19 @@ namespace ZENLELIO.MTB.Api
 			{
 				// Kept locally so that Advise can hook the server event later.
 				m_MTBOnOffChangedEvent += value;
-				if(m_ServerInstance != null)
+				if(m_ServerInstance != null && m_MTBOnOffChangedEvent == value)
 				{
-					// One server subscription per client handler; notifications are repeated
-					// accordingly.
+					// The first client handler adds the server subscription; each notification is
+					// relayed once.
 					m_ServerInstance.MTBOnOffChangedEvent += new Api.MTBIncubationChannelOnOffChangedHandler(this.OnOnOffChanged);
 				}
 				
 			}
 			remove
 			{
-				// Still removes one server subscription if value was never added.
+				// Removes the server subscription once no handler is left.
 				m_MTBOnOffChangedEvent -= value;
-				if(m_ServerInstance != null)
+				if(m_ServerInstance != null && m_MTBOnOffChangedEvent == null)
 				{
 					m_ServerInstance.MTBOnOffChangedEvent -= new Api.MTBIncubationChannelOnOffChangedHandler(this.OnOnOffChanged);
 				}	
@@ -58,7 +58,7 @@ namespace ZENLELIO.MTB.Api
 			add
 			{
 				m_MTBNameChangedEvent += value;
-				if(m_ServerInstance != null)
+				if(m_ServerInstance != null && m_MTBNameChangedEvent == value)
 				{
 					m_ServerInstance.MTBNameChangedEvent += new Api.MTBIncubationChannelNameChangedHandler(this.OnNameChanged);				
 				}
@@ -66,7 +66,7 @@ namespace ZENLELIO.MTB.Api
 			remove
 			{
 				m_MTBNameChangedEvent -= value;
-				if(m_ServerInstance != null)
+				if(m_ServerInstance != null && m_MTBNameChangedEvent == null)
 				{
 					m_ServerInstance.MTBNameChangedEvent -= new Api.MTBIncubationChannelNameChangedHandler(this.OnNameChanged);					
 				}

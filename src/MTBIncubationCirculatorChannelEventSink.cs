@@ -42,22 +42,22 @@ namespace ZENLELIO.MTB.Api
         /// </summary>
         public event MTBIncubationCirculatorStatusChangedHandler MTBStatusChangedEvent
         {
-            // While advised, each add also attaches one more OnStatusChanged relay to the device,
-            // so the device and local lists change together.
+            // While advised, the first add also attaches the OnStatusChanged relay to the device,
+            // so each device event is relayed once.
             add
             {
                 m_MTBStatusChangedEvent += value;
-                if (m_ServerInstance != null)
+                if (m_ServerInstance != null && m_MTBStatusChangedEvent == value)
                 {
                     m_ServerInstance.MTBStatusChangedEvent += new MTBIncubationCirculatorStatusChangedHandler(OnStatusChanged);
                 }
             }
-            // While advised, each remove detaches one OnStatusChanged relay from the device,
-            // keeping the relay count in step with the adds.
+            // While advised, removing the last handler detaches the OnStatusChanged relay from the
+            // device.
             remove
             {
                 m_MTBStatusChangedEvent -= value;
-                if (m_ServerInstance != null)
+                if (m_ServerInstance != null && m_MTBStatusChangedEvent == null)
                 {
                     m_ServerInstance.MTBStatusChangedEvent -= new MTBIncubationCirculatorStatusChangedHandler(OnStatusChanged);
                 }
@@ -80,7 +80,7 @@ namespace ZENLELIO.MTB.Api
             add
             {
                 m_MTBErrorChangedEvent += value;
-                if (m_ServerInstance != null)
+                if (m_ServerInstance != null && m_MTBErrorChangedEvent == value)
                 {
                     m_ServerInstance.MTBErrorChangedEvent += new MTBIncubationCirculatorErrorChangedHandler(OnErrorChanged);
                 }
@@ -88,7 +88,7 @@ namespace ZENLELIO.MTB.Api
             remove
             {
                 m_MTBErrorChangedEvent -= value;
-                if (m_ServerInstance != null)
+                if (m_ServerInstance != null && m_MTBErrorChangedEvent == null)
                 {
                     m_ServerInstance.MTBErrorChangedEvent -= new MTBIncubationCirculatorErrorChangedHandler(OnErrorChanged);
                 }

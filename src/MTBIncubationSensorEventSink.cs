@@ -31,10 +31,10 @@ namespace ZENLELIO.MTB.Api
 			{
 				// Stored even when not advised so the next Advise can hook the server event.
 				m_MTBSensorAvailableChangedEvent += value;
-				if(m_ServerInstance != null)
+				if(m_ServerInstance != null && m_MTBSensorAvailableChangedEvent == value)
 				{
-					// Every added handler adds a server subscription, multiplying calls to the
-					// relay.
+					// The first added handler adds the server subscription, so the relay is called once
+					// for each notification.
 					m_ServerInstance.MTBSensorAvailableChangedEvent += new Api.MTBIncubationSensorAvailableChangedHandler(this.OnSensorAvailableChanged);
 				}
 				
@@ -42,7 +42,7 @@ namespace ZENLELIO.MTB.Api
 			remove
 			{
 				m_MTBSensorAvailableChangedEvent -= value;
-				if(m_ServerInstance != null)
+				if(m_ServerInstance != null && m_MTBSensorAvailableChangedEvent == null)
 				{
 					m_ServerInstance.MTBSensorAvailableChangedEvent -= new Api.MTBIncubationSensorAvailableChangedHandler(this.OnSensorAvailableChanged);
 				}	

@@ -31,19 +31,19 @@ namespace ZENLELIO.MTB.Api
 			{
 				// Added locally even before Advise, so Advise can tell the server event is wanted.
 				m_MTBKeyFunctionsExecuteEvent += value;
-				if(m_ServerInstance != null)
+				if(m_ServerInstance != null && m_MTBKeyFunctionsExecuteEvent == value)
 				{
-					// One server subscription per handler; each handler then runs once per
-					// subscription on every key press.
+					// The first handler adds the server subscription; each handler then runs once on
+					// every key press.
 					m_ServerInstance.MTBKeyFunctionsExecuteEvent += new Api.MTBKeyFunctionsExecuteHandler(this.OnKeyFunctionsExecute);
 				}
 				
 			}
 			remove
 			{
-				// Removing an unknown handler still drops one server subscription.
+				// The server subscription is dropped once no handler is left.
 				m_MTBKeyFunctionsExecuteEvent -= value;
-				if(m_ServerInstance != null)
+				if(m_ServerInstance != null && m_MTBKeyFunctionsExecuteEvent == null)
 				{
 					m_ServerInstance.MTBKeyFunctionsExecuteEvent -= new Api.MTBKeyFunctionsExecuteHandler(this.OnKeyFunctionsExecute);
 				}	
@@ -58,7 +58,7 @@ namespace ZENLELIO.MTB.Api
 			add
 			{
 				m_MTBKeyFunctionsLabelChangedEvent += value;
-				if(m_ServerInstance != null)
+				if(m_ServerInstance != null && m_MTBKeyFunctionsLabelChangedEvent == value)
 				{
 					m_ServerInstance.MTBKeyFunctionsLabelChangedEvent += new Api.MTBKeyFunctionsLabelChangedHandler(this.OnKeyFunctionsLabelChanged);				
 				}
@@ -66,7 +66,7 @@ namespace ZENLELIO.MTB.Api
 			remove
 			{
 				m_MTBKeyFunctionsLabelChangedEvent -= value;
-				if(m_ServerInstance != null)
+				if(m_ServerInstance != null && m_MTBKeyFunctionsLabelChangedEvent == null)
 				{
 					m_ServerInstance.MTBKeyFunctionsLabelChangedEvent -= new Api.MTBKeyFunctionsLabelChangedHandler(this.OnKeyFunctionsLabelChanged);					
 				}

@@ -21,13 +21,13 @@ namespace ZENLELIO.MTB.Api {
         public event MTBLEDArray3PatternChangedHandler MTBPatternChangedEvent {
             add {
                 this.m_MTBPatternChangedEvent = ((MTBLEDArray3PatternChangedHandler)(Delegate.Combine(this.m_MTBPatternChangedEvent, value)));
-                if ((this.m_ServerInstance != null)) {
+                if ((this.m_ServerInstance != null) && m_MTBPatternChangedEvent == value) {
                     m_ServerInstance.MTBPatternChangedEvent += new MTBLEDArray3PatternChangedHandler(this.OnPatternChanged);;
                 }
             }
             remove {
                 this.m_MTBPatternChangedEvent = ((MTBLEDArray3PatternChangedHandler)(Delegate.Remove(this.m_MTBPatternChangedEvent, value)));
-                if ((this.m_ServerInstance != null)) {
+                if ((this.m_ServerInstance != null) && m_MTBPatternChangedEvent == null) {
                     m_ServerInstance.MTBPatternChangedEvent -= new MTBLEDArray3PatternChangedHandler(this.OnPatternChanged);;
                 }
             }

@@ -25,15 +25,15 @@ namespace ZENLELIO.MTB.Api
 		IMTBLEDArray3FeatureSingleElementControl m_ServerInstance;
 
 		/// <summary>
-		/// Each add or remove also adds or removes one server registration of
-		/// OnElementSettingsChanged while advised, so add and remove calls should stay paired.
+		/// While advised, the first add registers OnElementSettingsChanged at the server and the
+		/// remove of the last handler unregisters it.
 		/// </summary>
 		public event MTBLEDArray3ElementSettingsChangedHandler MTBLEDArrayElementSettingsChangedEvent
 		{
 			add
 			{
 				m_MTBLEDArrayElementSettingsChanged += value;
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBLEDArrayElementSettingsChanged == value)
 				{
 					m_ServerInstance.MTBLEDArrayElementSettingsChangedEvent += OnElementSettingsChanged;
 				}
@@ -41,7 +41,7 @@ namespace ZENLELIO.MTB.Api
 			remove
 			{
 				m_MTBLEDArrayElementSettingsChanged -= value;
-				if (m_ServerInstance!= null)
+				if (m_ServerInstance!= null && m_MTBLEDArrayElementSettingsChanged == null)
 				{
 					m_ServerInstance.MTBLEDArrayElementSettingsChangedEvent -= OnElementSettingsChanged;
 				}

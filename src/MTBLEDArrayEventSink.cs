@@ -27,21 +27,20 @@ namespace ZENLELIO.MTB.Api
 				// it to decide which server events to attach.
 				m_MTBPatternChangedEvent += value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBPatternChangedEvent == value)
 				{
-					// One server handler is added per client add, so with two subscribers the
-					// server invokes OnMTBPatternChangedEvent twice for each change.
+					// The first client add adds the server handler, so with two subscribers the server
+					// still invokes OnMTBPatternChangedEvent once for each change.
 					m_ServerInstance.MTBPatternChangedEvent +=
 						new MTBLEDArrayPatternChangedHandler(OnMTBPatternChangedEvent);
 				}
 			}
 			remove
 			{
-				// Removing a client also removes one server handler, keeping server handlers in
-				// step with client adds made while advised.
+				// Removing the last client also removes the server handler.
 				m_MTBPatternChangedEvent -= value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBPatternChangedEvent == null)
 				{
 					m_ServerInstance.MTBPatternChangedEvent -=
 						new MTBLEDArrayPatternChangedHandler(OnMTBPatternChangedEvent);
@@ -56,7 +55,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBBitmaskPatternChangedEvent += value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBBitmaskPatternChangedEvent == value)
 				{
 					m_ServerInstance.MTBBitmaskPatternChangedEvent +=
 						new MTBLEDArrayBitmaskPatternChangedHandler(OnMTBBitmaskPatternChangedEvent);
@@ -66,7 +65,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBBitmaskPatternChangedEvent -= value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBBitmaskPatternChangedEvent == null)
 				{
 					m_ServerInstance.MTBBitmaskPatternChangedEvent -=
 						new MTBLEDArrayBitmaskPatternChangedHandler(OnMTBBitmaskPatternChangedEvent);
@@ -81,7 +80,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBSubPatternCountChangedEvent += value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBSubPatternCountChangedEvent == value)
 				{
 					m_ServerInstance.MTBSubPatternCountChangedEvent +=
 						new MTBLEDArraySubPatternCountChangedHandler(OnMTBSubPatternCountChangedEvent);
@@ -91,7 +90,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBSubPatternCountChangedEvent -= value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBSubPatternCountChangedEvent == null)
 				{
 					m_ServerInstance.MTBSubPatternCountChangedEvent -=
 						new MTBLEDArraySubPatternCountChangedHandler(OnMTBSubPatternCountChangedEvent);
@@ -106,7 +105,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBSelectedSubPatternChangedEvent += value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBSelectedSubPatternChangedEvent == value)
 				{
 					m_ServerInstance.MTBSelectedSubPatternChangedEvent +=
 						new MTBLEDArraySelectedSubPatternChangedHandler(OnMTBSelectedSubPatternChangedEvent);
@@ -116,7 +115,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBSelectedSubPatternChangedEvent -= value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBSelectedSubPatternChangedEvent == null)
 				{
 					m_ServerInstance.MTBSelectedSubPatternChangedEvent -=
 						new MTBLEDArraySelectedSubPatternChangedHandler(OnMTBSelectedSubPatternChangedEvent);
@@ -131,7 +130,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBOperationModeChangedEvent += value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBOperationModeChangedEvent == value)
 				{
 					m_ServerInstance.MTBOperationModeChangedEvent +=
 						new MTBLEDArrayOperationModeChangedHandler(OnMTBOperationModeChangedEvent);
@@ -141,7 +140,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBOperationModeChangedEvent -= value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBOperationModeChangedEvent == null)
 				{
 					m_ServerInstance.MTBOperationModeChangedEvent -=
 						new MTBLEDArrayOperationModeChangedHandler(OnMTBOperationModeChangedEvent);
@@ -156,7 +155,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBTriggerBufferEntryChangedEvent += value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBTriggerBufferEntryChangedEvent == value)
 				{
 					m_ServerInstance.MTBTriggerBufferEntryChangedEvent +=
 						new MTBLEDArrayTriggerBufferEntryChangedHandler(OnMTBTriggerBufferEntryChangedEvent);
@@ -166,7 +165,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBTriggerBufferEntryChangedEvent -= value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBTriggerBufferEntryChangedEvent == null)
 				{
 					m_ServerInstance.MTBTriggerBufferEntryChangedEvent -=
 						new MTBLEDArrayTriggerBufferEntryChangedHandler(OnMTBTriggerBufferEntryChangedEvent);
@@ -181,7 +180,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBTriggerBufferEntryExtendedChangedEvent += value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBTriggerBufferEntryExtendedChangedEvent == value)
 				{
 					m_ServerInstance.MTBTriggerBufferEntryExtendedChangedEvent +=
 						new MTBLEDArrayTriggerBufferEntryExtendedChangedHandler(OnMTBTriggerBufferEntryExtendedChangedEvent);
@@ -191,7 +190,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBTriggerBufferEntryExtendedChangedEvent -= value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBTriggerBufferEntryExtendedChangedEvent == null)
 				{
 					m_ServerInstance.MTBTriggerBufferEntryExtendedChangedEvent -=
 						new MTBLEDArrayTriggerBufferEntryExtendedChangedHandler(OnMTBTriggerBufferEntryExtendedChangedEvent);
@@ -206,7 +205,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBInvertTriggerSignalChangedEvent += value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBInvertTriggerSignalChangedEvent == value)
 				{
 					m_ServerInstance.MTBInvertTriggerSignalChangedEvent +=
 						new MTBLEDArrayInvertTriggerSignalChangedHandler(OnMTBInvertTriggerSignalChangedEvent);
@@ -216,7 +215,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBInvertTriggerSignalChangedEvent -= value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBInvertTriggerSignalChangedEvent == null)
 				{
 					m_ServerInstance.MTBInvertTriggerSignalChangedEvent -=
 						new MTBLEDArrayInvertTriggerSignalChangedHandler(OnMTBInvertTriggerSignalChangedEvent);
@@ -231,7 +230,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBRGBValuesChangedEvent += value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBRGBValuesChangedEvent == value)
 				{
 					m_ServerInstance.MTBRGBValuesChangedEvent +=
 						new MTBLEDArrayRGBValuesChangedHandler(OnMTBRGBValuesChangedEvent);
@@ -241,7 +240,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBRGBValuesChangedEvent -= value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBRGBValuesChangedEvent == null)
 				{
 					m_ServerInstance.MTBRGBValuesChangedEvent -=
 						new MTBLEDArrayRGBValuesChangedHandler(OnMTBRGBValuesChangedEvent);
@@ -256,7 +255,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBFanOnOffStateChangedEvent += value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBFanOnOffStateChangedEvent == value)
 				{
 					m_ServerInstance.MTBFanOnOffStateChangedEvent +=
 						new MTBLEDArrayFanOnOffStateChangedHandler(OnMTBFanOnOffStateChangedEvent);
@@ -266,7 +265,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBFanOnOffStateChangedEvent -= value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBFanOnOffStateChangedEvent == null)
 				{
 					m_ServerInstance.MTBFanOnOffStateChangedEvent -=
 						new MTBLEDArrayFanOnOffStateChangedHandler(OnMTBFanOnOffStateChangedEvent);
@@ -281,7 +280,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBFanSpeedChangedEvent += value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBFanSpeedChangedEvent == value)
 				{
 					m_ServerInstance.MTBFanSpeedChangedEvent +=
 						new MTBLEDArrayFanSpeedChangedHandler(OnMTBFanSpeedChangedEvent);
@@ -291,7 +290,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBFanSpeedChangedEvent -= value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBFanSpeedChangedEvent == null)
 				{
 					m_ServerInstance.MTBFanSpeedChangedEvent -=
 						new MTBLEDArrayFanSpeedChangedHandler(OnMTBFanSpeedChangedEvent);
@@ -306,7 +305,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBPowerOnOffChangedEvent += value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBPowerOnOffChangedEvent == value)
 				{
 					m_ServerInstance.MTBPowerOnOffChangedEvent +=
 						new MTBLEDArrayPowerOnOffChangedHandler(OnMTBPowerOnOffChangedEvent);
@@ -316,7 +315,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBPowerOnOffChangedEvent -= value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBPowerOnOffChangedEvent == null)
 				{
 					m_ServerInstance.MTBPowerOnOffChangedEvent -=
 						new MTBLEDArrayPowerOnOffChangedHandler(OnMTBPowerOnOffChangedEvent);

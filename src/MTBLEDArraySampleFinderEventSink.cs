@@ -32,7 +32,7 @@ namespace ZENLELIO.MTB.Api {
                 // The local list is updated first, so a handler added before Advise still counts
                 // when Advise later checks which events to hook.
                 this.m_MTBPatternChangedEvent = ((MTBLEDArraySampleFinderPatternChangedHandler)(Delegate.Combine(this.m_MTBPatternChangedEvent, value)));
-                if ((this.m_ServerInstance != null)) {
+                if ((this.m_ServerInstance != null) && m_MTBPatternChangedEvent == value) {
                     // Only while advised does adding a handler also attach this sink's relay
                     // method to the server event.
                     m_ServerInstance.MTBPatternChangedEvent += new MTBLEDArraySampleFinderPatternChangedHandler(this.OnMTBPatternChangedEvent);;
@@ -42,7 +42,7 @@ namespace ZENLELIO.MTB.Api {
                 // Removing a handler that was never added leaves the list unchanged, because
                 // Delegate.Remove then returns its first argument.
                 this.m_MTBPatternChangedEvent = ((MTBLEDArraySampleFinderPatternChangedHandler)(Delegate.Remove(this.m_MTBPatternChangedEvent, value)));
-                if ((this.m_ServerInstance != null)) {
+                if ((this.m_ServerInstance != null) && m_MTBPatternChangedEvent == null) {
                     m_ServerInstance.MTBPatternChangedEvent -= new MTBLEDArraySampleFinderPatternChangedHandler(this.OnMTBPatternChangedEvent);;
                 }
             }
@@ -51,13 +51,13 @@ namespace ZENLELIO.MTB.Api {
         public event MTBLEDArraySampleFinderBitmaskPatternChangedHandler MTBBitmaskPatternChangedEvent {
             add {
                 this.m_MTBBitmaskPatternChangedEvent = ((MTBLEDArraySampleFinderBitmaskPatternChangedHandler)(Delegate.Combine(this.m_MTBBitmaskPatternChangedEvent, value)));
-                if ((this.m_ServerInstance != null)) {
+                if ((this.m_ServerInstance != null) && m_MTBBitmaskPatternChangedEvent == value) {
                     m_ServerInstance.MTBBitmaskPatternChangedEvent += new MTBLEDArraySampleFinderBitmaskPatternChangedHandler(this.OnMTBBitmaskPatternChangedEvent);;
                 }
             }
             remove {
                 this.m_MTBBitmaskPatternChangedEvent = ((MTBLEDArraySampleFinderBitmaskPatternChangedHandler)(Delegate.Remove(this.m_MTBBitmaskPatternChangedEvent, value)));
-                if ((this.m_ServerInstance != null)) {
+                if ((this.m_ServerInstance != null) && m_MTBBitmaskPatternChangedEvent == null) {
                     m_ServerInstance.MTBBitmaskPatternChangedEvent -= new MTBLEDArraySampleFinderBitmaskPatternChangedHandler(this.OnMTBBitmaskPatternChangedEvent);;
                 }
             }
@@ -66,13 +66,13 @@ namespace ZENLELIO.MTB.Api {
         public event MTBLEDArraySampleFinderSubPatternCountChangedHandler MTBSubPatternCountChangedEvent {
             add {
                 this.m_MTBSubPatternCountChangedEvent = ((MTBLEDArraySampleFinderSubPatternCountChangedHandler)(Delegate.Combine(this.m_MTBSubPatternCountChangedEvent, value)));
-                if ((this.m_ServerInstance != null)) {
+                if ((this.m_ServerInstance != null) && m_MTBSubPatternCountChangedEvent == value) {
                     m_ServerInstance.MTBSubPatternCountChangedEvent += new MTBLEDArraySampleFinderSubPatternCountChangedHandler(this.OnMTBSubPatternCountChangedEvent);;
                 }
             }
             remove {
                 this.m_MTBSubPatternCountChangedEvent = ((MTBLEDArraySampleFinderSubPatternCountChangedHandler)(Delegate.Remove(this.m_MTBSubPatternCountChangedEvent, value)));
-                if ((this.m_ServerInstance != null)) {
+                if ((this.m_ServerInstance != null) && m_MTBSubPatternCountChangedEvent == null) {
                     m_ServerInstance.MTBSubPatternCountChangedEvent -= new MTBLEDArraySampleFinderSubPatternCountChangedHandler(this.OnMTBSubPatternCountChangedEvent);;
                 }
             }
@@ -81,13 +81,13 @@ namespace ZENLELIO.MTB.Api {
         public event MTBLEDArraySampleFinderSelectedSubPatternChangedHandler MTBSelectedSubPatternChangedEvent {
             add {
                 this.m_MTBSelectedSubPatternChangedEvent = ((MTBLEDArraySampleFinderSelectedSubPatternChangedHandler)(Delegate.Combine(this.m_MTBSelectedSubPatternChangedEvent, value)));
-                if ((this.m_ServerInstance != null)) {
+                if ((this.m_ServerInstance != null) && m_MTBSelectedSubPatternChangedEvent == value) {
                     m_ServerInstance.MTBSelectedSubPatternChangedEvent += new MTBLEDArraySampleFinderSelectedSubPatternChangedHandler(this.OnMTBSelectedSubPatternChangedEvent);;
                 }
             }
             remove {
                 this.m_MTBSelectedSubPatternChangedEvent = ((MTBLEDArraySampleFinderSelectedSubPatternChangedHandler)(Delegate.Remove(this.m_MTBSelectedSubPatternChangedEvent, value)));
-                if ((this.m_ServerInstance != null)) {
+                if ((this.m_ServerInstance != null) && m_MTBSelectedSubPatternChangedEvent == null) {
                     m_ServerInstance.MTBSelectedSubPatternChangedEvent -= new MTBLEDArraySampleFinderSelectedSubPatternChangedHandler(this.OnMTBSelectedSubPatternChangedEvent);;
                 }
             }
@@ -96,13 +96,13 @@ namespace ZENLELIO.MTB.Api {
         public event MTBLEDArraySampleFinderOperationModeChangedHandler MTBOperationModeChangedEvent {
             add {
                 this.m_MTBOperationModeChangedEvent = ((MTBLEDArraySampleFinderOperationModeChangedHandler)(Delegate.Combine(this.m_MTBOperationModeChangedEvent, value)));
-                if ((this.m_ServerInstance != null)) {
+                if ((this.m_ServerInstance != null) && m_MTBOperationModeChangedEvent == value) {
                     m_ServerInstance.MTBOperationModeChangedEvent += new MTBLEDArraySampleFinderOperationModeChangedHandler(this.OnMTBOperationModeChangedEvent);;
                 }
             }
             remove {
                 this.m_MTBOperationModeChangedEvent = ((MTBLEDArraySampleFinderOperationModeChangedHandler)(Delegate.Remove(this.m_MTBOperationModeChangedEvent, value)));
-                if ((this.m_ServerInstance != null)) {
+                if ((this.m_ServerInstance != null) && m_MTBOperationModeChangedEvent == null) {
                     m_ServerInstance.MTBOperationModeChangedEvent -= new MTBLEDArraySampleFinderOperationModeChangedHandler(this.OnMTBOperationModeChangedEvent);;
                 }
             }
@@ -111,13 +111,13 @@ namespace ZENLELIO.MTB.Api {
         public event MTBLEDArraySampleFinderTriggerBufferEntryExtendedChangedHandler MTBTriggerBufferEntryExtendedChangedEvent {
             add {
                 this.m_MTBTriggerBufferEntryExtendedChangedEvent = ((MTBLEDArraySampleFinderTriggerBufferEntryExtendedChangedHandler)(Delegate.Combine(this.m_MTBTriggerBufferEntryExtendedChangedEvent, value)));
-                if ((this.m_ServerInstance != null)) {
+                if ((this.m_ServerInstance != null) && m_MTBTriggerBufferEntryExtendedChangedEvent == value) {
                     m_ServerInstance.MTBTriggerBufferEntryExtendedChangedEvent += new MTBLEDArraySampleFinderTriggerBufferEntryExtendedChangedHandler(this.OnMTBTriggerBufferEntryExtendedChangedEvent);;
                 }
             }
             remove {
                 this.m_MTBTriggerBufferEntryExtendedChangedEvent = ((MTBLEDArraySampleFinderTriggerBufferEntryExtendedChangedHandler)(Delegate.Remove(this.m_MTBTriggerBufferEntryExtendedChangedEvent, value)));
-                if ((this.m_ServerInstance != null)) {
+                if ((this.m_ServerInstance != null) && m_MTBTriggerBufferEntryExtendedChangedEvent == null) {
                     m_ServerInstance.MTBTriggerBufferEntryExtendedChangedEvent -= new MTBLEDArraySampleFinderTriggerBufferEntryExtendedChangedHandler(this.OnMTBTriggerBufferEntryExtendedChangedEvent);;
                 }
             }

@@ -19,8 +19,8 @@ namespace ZENLELIO.MTB.Api
             {
                 // Stored locally regardless of binding, so Advise can attach it later.
                 this.m_MTBTurboBlankingChangedEvent = (MTBLambdaDGTurboBlankingChangedHandler)Delegate.Combine(this.m_MTBTurboBlankingChangedEvent, value);
-                // Each add while advised attaches one more server subscription.
-                if (this.m_ServerInstance != null)
+                // While advised, the first add attaches the server subscription.
+                if (this.m_ServerInstance != null && m_MTBTurboBlankingChangedEvent == value)
                 {
                     this.m_ServerInstance.MTBTurboBlankingChangedEvent += new MTBLambdaDGTurboBlankingChangedHandler(this.OnTurboBlankingChanged);
                 }
@@ -28,7 +28,7 @@ namespace ZENLELIO.MTB.Api
             remove
             {
                 this.m_MTBTurboBlankingChangedEvent = (MTBLambdaDGTurboBlankingChangedHandler)Delegate.Remove(this.m_MTBTurboBlankingChangedEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_MTBTurboBlankingChangedEvent == null)
                 {
                     this.m_ServerInstance.MTBTurboBlankingChangedEvent -= new MTBLambdaDGTurboBlankingChangedHandler(this.OnTurboBlankingChanged);
                 }

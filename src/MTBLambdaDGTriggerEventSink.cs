@@ -19,9 +19,9 @@ namespace ZENLELIO.MTB.Api
             {
                 // Kept locally even when no server is bound, so Advise can attach it later.
                 this.m_MTBRingBufferTriggerModeChangedEvent = (MTBLambdaDGRingBufferTriggerModeChangedHandler)Delegate.Combine(this.m_MTBRingBufferTriggerModeChangedEvent, value);
-                // Each add while advised attaches one more server subscription, and each remove
-                // detaches one.
-                if (this.m_ServerInstance != null)
+                // While advised, the first add attaches the server subscription, and removing the last
+                // handler detaches it.
+                if (this.m_ServerInstance != null && m_MTBRingBufferTriggerModeChangedEvent == value)
                 {
                     this.m_ServerInstance.MTBRingBufferTriggerModeChangedEvent += new MTBLambdaDGRingBufferTriggerModeChangedHandler(this.OnRingBufferTriggerModeChanged);
                 }
@@ -29,7 +29,7 @@ namespace ZENLELIO.MTB.Api
             remove
             {
                 this.m_MTBRingBufferTriggerModeChangedEvent = (MTBLambdaDGRingBufferTriggerModeChangedHandler)Delegate.Remove(this.m_MTBRingBufferTriggerModeChangedEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_MTBRingBufferTriggerModeChangedEvent == null)
                 {
                     this.m_ServerInstance.MTBRingBufferTriggerModeChangedEvent -= new MTBLambdaDGRingBufferTriggerModeChangedHandler(this.OnRingBufferTriggerModeChanged);
                 }

@@ -20,27 +20,27 @@ namespace ZENLELIO.MTB.Api
     #region event stuff
 
     /// <summary>
-    /// Local subscribers; each add or remove below also adds or removes one forwarding handler on
-    /// the server while attached.
+    /// Local subscribers; while attached, the first add below also adds the forwarding handler
+    /// on the server and the remove of the last subscriber removes it.
     /// </summary>
     private MTBLamp3200KChangedHandler m_MTB3200KChangedEvent;
     public event MTBLamp3200KChangedHandler MTB3200KChangedEvent
     {
-			// One server registration per local subscriber, so each lamp event is forwarded once
-			// per subscriber.
+			// The first local subscriber adds the server registration, so each lamp event is
+			// forwarded once.
 			add
 			{
 				m_MTB3200KChangedEvent += value;
-				if (null != m_ServerInstance)
+				if (null != m_ServerInstance && m_MTB3200KChangedEvent == value)
 				{
 					m_ServerInstance.MTB3200KChangedEvent += new MTBLamp3200KChangedHandler(this.On3200KChanged);
 				}  
 			}
-			// Removes one forwarding handler to match the subscriber being removed.
+			// Removes the forwarding handler when the last subscriber is removed.
 			remove
 			{
 				m_MTB3200KChangedEvent -= value;
-				if (null != m_ServerInstance)
+				if (null != m_ServerInstance && m_MTB3200KChangedEvent == null)
 				{
 					m_ServerInstance.MTB3200KChangedEvent -= new MTBLamp3200KChangedHandler(this.On3200KChanged);
 				} 
@@ -70,7 +70,7 @@ namespace ZENLELIO.MTB.Api
 			add
 			{
 				m_MTBOnOffChangedEvent += value;
-				if (null != m_ServerInstance)
+				if (null != m_ServerInstance && m_MTBOnOffChangedEvent == value)
 				{
 					m_ServerInstance.MTBOnOffChangedEvent += new MTBLampOnOffChangedHandler(this.OnOnOffChanged);
 				}   
@@ -78,7 +78,7 @@ namespace ZENLELIO.MTB.Api
 			remove
 			{
 				m_MTBOnOffChangedEvent -= value;
-				if (null != m_ServerInstance)
+				if (null != m_ServerInstance && m_MTBOnOffChangedEvent == null)
 				{
 					m_ServerInstance.MTBOnOffChangedEvent -= new MTBLampOnOffChangedHandler(this.OnOnOffChanged);
 				} 			
@@ -108,7 +108,7 @@ namespace ZENLELIO.MTB.Api
 			add
 			{
 				m_MTBRemoteChangedEvent += value;
-				if (null != m_ServerInstance)
+				if (null != m_ServerInstance && m_MTBRemoteChangedEvent == value)
 				{
 					m_ServerInstance.MTBRemoteChangedEvent += new MTBLampRemoteChangedHandler(this.OnRemoteChanged);
 				}  
@@ -116,7 +116,7 @@ namespace ZENLELIO.MTB.Api
 			remove
 			{
 				m_MTBRemoteChangedEvent -= value;
-				if (null != m_ServerInstance)
+				if (null != m_ServerInstance && m_MTBRemoteChangedEvent == null)
 				{
 					m_ServerInstance.MTBRemoteChangedEvent -= new MTBLampRemoteChangedHandler(this.OnRemoteChanged);
 				}				
@@ -143,7 +143,7 @@ namespace ZENLELIO.MTB.Api
 			add
 			{
 				m_MTBActiveChangedEvent += value;
-				if (null != m_ServerInstance)
+				if (null != m_ServerInstance && m_MTBActiveChangedEvent == value)
 				{
 					m_ServerInstance.MTBActiveChangedEvent += new MTBLampActiveChangedHandler(this.OnActiveChanged);
 				}   
@@ -151,7 +151,7 @@ namespace ZENLELIO.MTB.Api
 			remove
 			{
 				m_MTBActiveChangedEvent -= value;
-				if (null != m_ServerInstance)
+				if (null != m_ServerInstance && m_MTBActiveChangedEvent == null)
 				{
 					m_ServerInstance.MTBActiveChangedEvent -= new MTBLampActiveChangedHandler(this.OnActiveChanged);
 				} 
@@ -234,8 +234,7 @@ namespace ZENLELIO.MTB.Api
 			// Balances the GetEventQueueWorker call made in Advise.
 			ReleaseEventQueueWorker();
 
-			// One forwarding handler is removed per event, even if several were added through the
-			// accessors.
+			// The single forwarding handler of each event is removed.
 			m_ServerInstance.MTB3200KChangedEvent -= new MTBLamp3200KChangedHandler(this.On3200KChanged);
 			m_ServerInstance.MTBOnOffChangedEvent -= new MTBLampOnOffChangedHandler(this.OnOnOffChanged);
 			m_ServerInstance.MTBRemoteChangedEvent -= new MTBLampRemoteChangedHandler(this.OnRemoteChanged);

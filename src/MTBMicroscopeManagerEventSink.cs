@@ -31,9 +31,9 @@ namespace ZENLELIO.MTB.Api
         // The local list is updated first, so a subscriber added before Advise is remembered and
         // hooked when Advise runs.
         m_MTBParfocalCorrectionChangedEvent += value;
-        // When advised, each add also adds the relay to the server event again. Each remove takes
-        // one instance back off.
-        if(m_ServerInstance != null)
+        // When advised, the first add also adds the relay to the server event, and the remove
+        // of the last handler takes it back off.
+        if(m_ServerInstance != null && m_MTBParfocalCorrectionChangedEvent == value)
           m_ServerInstance.MTBParfocalCorrectionChangedEvent += new MTBParfocalCorrectionChangedHandler(OnMTBParfocalCorrectionChangedEvent);
       }
       remove
@@ -41,7 +41,7 @@ namespace ZENLELIO.MTB.Api
         // Removing a delegate that was never added leaves the local list unchanged and does not
         // throw.
         m_MTBParfocalCorrectionChangedEvent -= value;
-        if(m_ServerInstance != null)
+        if(m_ServerInstance != null && m_MTBParfocalCorrectionChangedEvent == null)
           m_ServerInstance.MTBParfocalCorrectionChangedEvent -= new MTBParfocalCorrectionChangedHandler(OnMTBParfocalCorrectionChangedEvent);
       }
     } // event MTBParfocalCorrectionChangedEvent
@@ -55,13 +55,13 @@ namespace ZENLELIO.MTB.Api
       add
       {
         m_MTBLightManagerModeChangedEvent += value;
-        if(m_ServerInstance != null)
+        if(m_ServerInstance != null && m_MTBLightManagerModeChangedEvent == value)
           m_ServerInstance.MTBLightManagerModeChangedEvent += new MTBLightManagerModeChangedHandler(OnMTBLightManagerModeChangedEvent);
       }
       remove
       {
         m_MTBLightManagerModeChangedEvent -= value;
-        if(m_ServerInstance != null)
+        if(m_ServerInstance != null && m_MTBLightManagerModeChangedEvent == null)
           m_ServerInstance.MTBLightManagerModeChangedEvent -= new MTBLightManagerModeChangedHandler(OnMTBLightManagerModeChangedEvent);
       }
     } // event MTBLightManagerModeChangedEvent
@@ -71,13 +71,13 @@ namespace ZENLELIO.MTB.Api
       add
       {
         m_MTBLightManagerTemporaryOnOffChangedEvent += value;
-        if(m_ServerInstance != null)
+        if(m_ServerInstance != null && m_MTBLightManagerTemporaryOnOffChangedEvent == value)
           m_ServerInstance.MTBLightManagerTemporaryOnOffChangedEvent += new MTBLightManagerTemporaryOnOffChangedHandler(OnMTBLightManagerTemporaryOnOffChangedEvent);
       }
       remove
       {
         m_MTBLightManagerTemporaryOnOffChangedEvent -= value;
-        if(m_ServerInstance != null)
+        if(m_ServerInstance != null && m_MTBLightManagerTemporaryOnOffChangedEvent == null)
           m_ServerInstance.MTBLightManagerTemporaryOnOffChangedEvent -= new MTBLightManagerTemporaryOnOffChangedHandler(OnMTBLightManagerTemporaryOnOffChangedEvent);
       }
     } // event MTBLightManagerTemporaryOnOffChangedEvent
@@ -87,13 +87,13 @@ namespace ZENLELIO.MTB.Api
       add
       {
         m_MTBDazzleProtectionOnOffChangedEvent += value;
-        if(m_ServerInstance != null)
+        if(m_ServerInstance != null && m_MTBDazzleProtectionOnOffChangedEvent == value)
           m_ServerInstance.MTBDazzleProtectionOnOffChangedEvent += new MTBDazzleProtectionOnOffChangedHandler(OnMTBDazzleProtectionOnOffChangedEvent);
       }
       remove
       {
         m_MTBDazzleProtectionOnOffChangedEvent -= value;
-        if(m_ServerInstance != null)
+        if(m_ServerInstance != null && m_MTBDazzleProtectionOnOffChangedEvent == null)
           m_ServerInstance.MTBDazzleProtectionOnOffChangedEvent -= new MTBDazzleProtectionOnOffChangedHandler(OnMTBDazzleProtectionOnOffChangedEvent);
       }
     } // event MTBDazzleProtectionOnOffChangedEvent
@@ -103,13 +103,13 @@ namespace ZENLELIO.MTB.Api
       add
       {
         m_MTBContrastManagerContrastMethodsChangedEvent += value;
-        if(m_ServerInstance != null)
+        if(m_ServerInstance != null && m_MTBContrastManagerContrastMethodsChangedEvent == value)
           m_ServerInstance.MTBContrastManagerContrastMethodsChangedEvent += new MTBContrastManagerContrastMethodsChangedHandler(OnMTBContrastManagerContrastMethodsChangedEvent);
       }
       remove
       {
         m_MTBContrastManagerContrastMethodsChangedEvent -= value;
-        if(m_ServerInstance != null)
+        if(m_ServerInstance != null && m_MTBContrastManagerContrastMethodsChangedEvent == null)
           m_ServerInstance.MTBContrastManagerContrastMethodsChangedEvent -= new MTBContrastManagerContrastMethodsChangedHandler(OnMTBContrastManagerContrastMethodsChangedEvent);
       }
     } // event MTBContrastManagerContrastMethodsChangedEvent
@@ -119,13 +119,13 @@ namespace ZENLELIO.MTB.Api
       add
       {
         m_MTBContrastManagerContrastMethodChangedEvent += value;
-        if(m_ServerInstance != null)
+        if(m_ServerInstance != null && m_MTBContrastManagerContrastMethodChangedEvent == value)
           m_ServerInstance.MTBContrastManagerContrastMethodChangedEvent += new MTBContrastManagerContrastMethodChangedHandler(OnMTBContrastManagerContrastMethodChangedEvent);
       }
       remove
       {
         m_MTBContrastManagerContrastMethodChangedEvent -= value;
-        if(m_ServerInstance != null)
+        if(m_ServerInstance != null && m_MTBContrastManagerContrastMethodChangedEvent == null)
           m_ServerInstance.MTBContrastManagerContrastMethodChangedEvent -= new MTBContrastManagerContrastMethodChangedHandler(OnMTBContrastManagerContrastMethodChangedEvent);
       }
     } // event MTBContrastManagerContrastMethodChangedEvent
@@ -135,13 +135,13 @@ namespace ZENLELIO.MTB.Api
       add
       {
         m_MTBContrastManagerModeChangedEvent += value;
-        if(m_ServerInstance != null)
+        if(m_ServerInstance != null && m_MTBContrastManagerModeChangedEvent == value)
           m_ServerInstance.MTBContrastManagerModeChangedEvent += new MTBContrastManagerModeChangedHandler(OnMTBContrastManagerModeChangedEvent);
       }
       remove
       {
         m_MTBContrastManagerModeChangedEvent -= value;
-        if(m_ServerInstance != null)
+        if(m_ServerInstance != null && m_MTBContrastManagerModeChangedEvent == null)
           m_ServerInstance.MTBContrastManagerModeChangedEvent -= new MTBContrastManagerModeChangedHandler(OnMTBContrastManagerModeChangedEvent);
       }
     } // event MTBContrastManagerModeChangedEvent
@@ -151,13 +151,13 @@ namespace ZENLELIO.MTB.Api
       add
       {
         m_MTBCondenserFocusingOnOffChangedEvent += value;
-        if(m_ServerInstance != null)
+        if(m_ServerInstance != null && m_MTBCondenserFocusingOnOffChangedEvent == value)
           m_ServerInstance.MTBCondenserFocusingOnOffChangedEvent += new MTBCondenserFocusingOnOffChangedHandler(OnMTBCondenserFocusingOnOffChangedEvent);
       }
       remove
       {
         m_MTBCondenserFocusingOnOffChangedEvent -= value;
-        if(m_ServerInstance != null)
+        if(m_ServerInstance != null && m_MTBCondenserFocusingOnOffChangedEvent == null)
           m_ServerInstance.MTBCondenserFocusingOnOffChangedEvent -= new MTBCondenserFocusingOnOffChangedHandler(OnMTBCondenserFocusingOnOffChangedEvent);
       }
     } // event MTBCondenserFocusingOnOffChangedEvent
@@ -167,13 +167,13 @@ namespace ZENLELIO.MTB.Api
       add
       {
         m_MTBCurrentFeedOnOffChangedEvent += value;
-        if(m_ServerInstance != null)
+        if(m_ServerInstance != null && m_MTBCurrentFeedOnOffChangedEvent == value)
           m_ServerInstance.MTBCurrentFeedOnOffChangedEvent += new MTBCurrentFeedOnOffChangedHandler(OnMTBCurrentFeedOnOffChangedEvent);
       }
       remove
       {
         m_MTBCurrentFeedOnOffChangedEvent -= value;
-        if(m_ServerInstance != null)
+        if(m_ServerInstance != null && m_MTBCurrentFeedOnOffChangedEvent == null)
           m_ServerInstance.MTBCurrentFeedOnOffChangedEvent -= new MTBCurrentFeedOnOffChangedHandler(OnMTBCurrentFeedOnOffChangedEvent);
       }
     } // event MTBCurrentFeedOnOffChangedEvent
@@ -183,13 +183,13 @@ namespace ZENLELIO.MTB.Api
       add
       {
         m_MTBLoadWorkCouplingOnOffChangedEvent += value;
-        if(m_ServerInstance != null)
+        if(m_ServerInstance != null && m_MTBLoadWorkCouplingOnOffChangedEvent == value)
           m_ServerInstance.MTBLoadWorkCouplingOnOffChangedEvent += new MTBLoadWorkCouplingOnOffChangedHandler(OnMTBLoadWorkCouplingOnOffChangedEvent);
       }
       remove
       {
         m_MTBLoadWorkCouplingOnOffChangedEvent -= value;
-        if(m_ServerInstance != null)
+        if(m_ServerInstance != null && m_MTBLoadWorkCouplingOnOffChangedEvent == null)
           m_ServerInstance.MTBLoadWorkCouplingOnOffChangedEvent -= new MTBLoadWorkCouplingOnOffChangedHandler(OnMTBLoadWorkCouplingOnOffChangedEvent);
       }
     } // event MTBLoadWorkCouplingOnOffChangedEvent
@@ -199,13 +199,13 @@ namespace ZENLELIO.MTB.Api
       add
       {
         m_MTBVignettingFreeModeTemporaryOnOffChangedEvent += value;
-        if(m_ServerInstance != null)
+        if(m_ServerInstance != null && m_MTBVignettingFreeModeTemporaryOnOffChangedEvent == value)
           m_ServerInstance.MTBVignettingFreeModeTemporaryOnOffChangedEvent += new MTBVignettingFreeModeTemporaryOnOffChangedHandler(OnMTBVignettingFreeModeTemporaryOnOffChangedEvent);
       }
       remove
       {
         m_MTBVignettingFreeModeTemporaryOnOffChangedEvent -= value;
-        if(m_ServerInstance != null)
+        if(m_ServerInstance != null && m_MTBVignettingFreeModeTemporaryOnOffChangedEvent == null)
           m_ServerInstance.MTBVignettingFreeModeTemporaryOnOffChangedEvent -= new MTBVignettingFreeModeTemporaryOnOffChangedHandler(OnMTBVignettingFreeModeTemporaryOnOffChangedEvent);
       }
     } // event MTBVignettingFreeModeTemporaryOnOffChangedEvent
@@ -215,13 +215,13 @@ namespace ZENLELIO.MTB.Api
       add
       {
         m_MTBLaserSafetyChangedEvent += value;
-        if(m_ServerInstance != null)
+        if(m_ServerInstance != null && m_MTBLaserSafetyChangedEvent == value)
           m_ServerInstance.MTBLaserSafetyChangedEvent += new MTBLaserSafetyChangedHandler(OnMTBLaserSafetyChangedEvent);
       }
       remove
       {
         m_MTBLaserSafetyChangedEvent -= value;
-        if(m_ServerInstance != null)
+        if(m_ServerInstance != null && m_MTBLaserSafetyChangedEvent == null)
           m_ServerInstance.MTBLaserSafetyChangedEvent -= new MTBLaserSafetyChangedHandler(OnMTBLaserSafetyChangedEvent);
       }
     } // event MTBLaserSafetyChangedEvent
@@ -231,13 +231,13 @@ namespace ZENLELIO.MTB.Api
       add
       {
         m_MTBParcentralCorrectionOnOffChangedEvent += value;
-        if(m_ServerInstance != null)
+        if(m_ServerInstance != null && m_MTBParcentralCorrectionOnOffChangedEvent == value)
           m_ServerInstance.MTBParcentralCorrectionOnOffChangedEvent += new MTBParcentralCorrectionOnOffChangedHandler(OnMTBParcentralCorrectionOnOffChangedEvent);
       }
       remove
       {
         m_MTBParcentralCorrectionOnOffChangedEvent -= value;
-        if(m_ServerInstance != null)
+        if(m_ServerInstance != null && m_MTBParcentralCorrectionOnOffChangedEvent == null)
           m_ServerInstance.MTBParcentralCorrectionOnOffChangedEvent -= new MTBParcentralCorrectionOnOffChangedHandler(OnMTBParcentralCorrectionOnOffChangedEvent);
       }
     } // event MTBParcentralCorrectionOnOffChangedEvent
@@ -247,13 +247,13 @@ namespace ZENLELIO.MTB.Api
       add
       {
         m_MTBParcentralCorrectionSilentModeOnOffChangedEvent += value;
-        if(m_ServerInstance != null)
+        if(m_ServerInstance != null && m_MTBParcentralCorrectionSilentModeOnOffChangedEvent == value)
           m_ServerInstance.MTBParcentralCorrectionSilentModeOnOffChangedEvent += new MTBParcentralCorrectionSilentModeOnOffChangedHandler(OnMTBParcentralCorrectionSilentModeOnOffChangedEvent);
       }
       remove
       {
         m_MTBParcentralCorrectionSilentModeOnOffChangedEvent -= value;
-        if(m_ServerInstance != null)
+        if(m_ServerInstance != null && m_MTBParcentralCorrectionSilentModeOnOffChangedEvent == null)
           m_ServerInstance.MTBParcentralCorrectionSilentModeOnOffChangedEvent -= new MTBParcentralCorrectionSilentModeOnOffChangedHandler(OnMTBParcentralCorrectionSilentModeOnOffChangedEvent);
       }
     } // event MTBParcentralCorrectionSilentModeOnOffChangedEvent
@@ -263,13 +263,13 @@ namespace ZENLELIO.MTB.Api
       add
       {
         m_MTBParfocalCorrectionSilentModeOnOffChangedEvent += value;
-        if(m_ServerInstance != null)
+        if(m_ServerInstance != null && m_MTBParfocalCorrectionSilentModeOnOffChangedEvent == value)
           m_ServerInstance.MTBParfocalCorrectionSilentModeOnOffChangedEvent += new MTBParfocalCorrectionSilentModeOnOffChangedHandler(OnMTBParfocalCorrectionSilentModeOnOffChangedEvent);
       }
       remove
       {
         m_MTBParfocalCorrectionSilentModeOnOffChangedEvent -= value;
-        if(m_ServerInstance != null)
+        if(m_ServerInstance != null && m_MTBParfocalCorrectionSilentModeOnOffChangedEvent == null)
           m_ServerInstance.MTBParfocalCorrectionSilentModeOnOffChangedEvent -= new MTBParfocalCorrectionSilentModeOnOffChangedHandler(OnMTBParfocalCorrectionSilentModeOnOffChangedEvent);
       }
     } // event MTBParfocalCorrectionSilentModeOnOffChangedEvent
@@ -279,13 +279,13 @@ namespace ZENLELIO.MTB.Api
       add
       {
         m_MTBObjectiveCorrFocusCorrectionChangedEvent += value;
-        if(m_ServerInstance != null)
+        if(m_ServerInstance != null && m_MTBObjectiveCorrFocusCorrectionChangedEvent == value)
           m_ServerInstance.MTBObjectiveCorrFocusCorrectionChangedEvent += new MTBObjectiveCorrFocusCorrectionChangedHandler(OnMTBObjectiveCorrFocusCorrectionChangedEvent);
       }
       remove
       {
         m_MTBObjectiveCorrFocusCorrectionChangedEvent -= value;
-        if(m_ServerInstance != null)
+        if(m_ServerInstance != null && m_MTBObjectiveCorrFocusCorrectionChangedEvent == null)
           m_ServerInstance.MTBObjectiveCorrFocusCorrectionChangedEvent -= new MTBObjectiveCorrFocusCorrectionChangedHandler(OnMTBObjectiveCorrFocusCorrectionChangedEvent);
       }
     } // event MTBObjectiveCorrFocusCorrectionChangedEvent
@@ -295,13 +295,13 @@ namespace ZENLELIO.MTB.Api
       add
       {
         m_MTBParPolarizationCorrectionOnOffChangedEvent += value;
-        if(m_ServerInstance != null)
+        if(m_ServerInstance != null && m_MTBParPolarizationCorrectionOnOffChangedEvent == value)
           m_ServerInstance.MTBParPolarizationCorrectionOnOffChangedEvent += new MTBParPolarizationCorrectionOnOffChangedHandler(OnMTBParPolarizationCorrectionOnOffChangedEvent);
       }
       remove
       {
         m_MTBParPolarizationCorrectionOnOffChangedEvent -= value;
-        if(m_ServerInstance != null)
+        if(m_ServerInstance != null && m_MTBParPolarizationCorrectionOnOffChangedEvent == null)
           m_ServerInstance.MTBParPolarizationCorrectionOnOffChangedEvent -= new MTBParPolarizationCorrectionOnOffChangedHandler(OnMTBParPolarizationCorrectionOnOffChangedEvent);
       }
     } // event MTBParPolarizationCorrectionOnOffChangedEvent
@@ -311,13 +311,13 @@ namespace ZENLELIO.MTB.Api
       add
       {
         m_MTBParPolarizationCorrectionSilentModeOnOffChangedEvent += value;
-        if(m_ServerInstance != null)
+        if(m_ServerInstance != null && m_MTBParPolarizationCorrectionSilentModeOnOffChangedEvent == value)
           m_ServerInstance.MTBParPolarizationCorrectionSilentModeOnOffChangedEvent += new MTBParPolarizationCorrectionSilentModeOnOffChangedHandler(OnMTBParPolarizationCorrectionSilentModeOnOffChangedEvent);
       }
       remove
       {
         m_MTBParPolarizationCorrectionSilentModeOnOffChangedEvent -= value;
-        if(m_ServerInstance != null)
+        if(m_ServerInstance != null && m_MTBParPolarizationCorrectionSilentModeOnOffChangedEvent == null)
           m_ServerInstance.MTBParPolarizationCorrectionSilentModeOnOffChangedEvent -= new MTBParPolarizationCorrectionSilentModeOnOffChangedHandler(OnMTBParPolarizationCorrectionSilentModeOnOffChangedEvent);
       }
     } // event MTBParPolarizationCorrectionSilentModeOnOffChangedEvent
@@ -327,13 +327,13 @@ namespace ZENLELIO.MTB.Api
       add
       {
         m_MTBPreventSleepModeChangedEvent += value;
-        if(m_ServerInstance != null)
+        if(m_ServerInstance != null && m_MTBPreventSleepModeChangedEvent == value)
           m_ServerInstance.MTBPreventSleepModeChangedEvent += new MTBPreventSleepModeChangedHandler(OnMTBPreventSleepModeChangedEvent);
       }
       remove
       {
         m_MTBPreventSleepModeChangedEvent -= value;
-        if(m_ServerInstance != null)
+        if(m_ServerInstance != null && m_MTBPreventSleepModeChangedEvent == null)
           m_ServerInstance.MTBPreventSleepModeChangedEvent -= new MTBPreventSleepModeChangedHandler(OnMTBPreventSleepModeChangedEvent);
       }
     } // event MTBPreventSleepModeChangedEvent

@@ -23,26 +23,24 @@ namespace ZENLELIO.MTB.Api
     /// </summary>
     private MTBMoveSpeedSettledHandler m_MTBMoveSpeedSettledEvent;
     /// <summary>
-    /// Each add or remove also adds or removes one forwarding handler on the server, so the server
-    /// holds one OnMoveSpeedSettled per local subscriber and each server event reaches the clients
-    /// once per subscriber.
+    /// While attached, the first add also adds the forwarding handler on the server and the
+    /// remove of the last subscriber removes it, so each server event reaches the clients once.
     /// </summary>
     public event MTBMoveSpeedSettledHandler MTBMoveSpeedSettledEvent
     {
 			add
 			{
 				m_MTBMoveSpeedSettledEvent += value;
-				if (null != m_ServerInstance)
+				if (null != m_ServerInstance && m_MTBMoveSpeedSettledEvent == value)
 				{
 					m_ServerInstance.MTBMoveSpeedSettledEvent+=new MTBMoveSpeedSettledHandler(this.OnMoveSpeedSettled);
 				}
 			}
 			remove
 			{
-				// Removing here drops one forwarding handler from the server, matching the one
-				// added for this subscriber.
+				// Removing the last subscriber drops the forwarding handler from the server.
 				m_MTBMoveSpeedSettledEvent -= value;
-				if (null != m_ServerInstance)
+				if (null != m_ServerInstance && m_MTBMoveSpeedSettledEvent == null)
 				{
 					m_ServerInstance.MTBMoveSpeedSettledEvent-=new MTBMoveSpeedSettledHandler(this.OnMoveSpeedSettled);
 				}
@@ -122,7 +120,7 @@ namespace ZENLELIO.MTB.Api
 			// Matches the GetEventQueueWorker call in Advise.
 			ReleaseEventQueueWorker();
 
-			// Only one forwarding handler is removed here, whatever number was added earlier.
+			// The single forwarding handler is removed here.
 			m_ServerInstance.MTBMoveSpeedSettledEvent -= new MTBMoveSpeedSettledHandler(this.OnMoveSpeedSettled);
 			m_ServerInstance = null;
     }

@@ -24,10 +24,10 @@ namespace ZENLELIO.MTB.Api
 				// attach to the server if anyone is subscribed.
 				m_MTBObjectiveProtectionChangedEvent += value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBObjectiveProtectionChangedEvent == value)
 				{
-					// Each client add also adds one more server-side handler, so the server calls
-					// OnMTBObjectiveProtectionChangedEvent once per attached handler.
+					// The first client add also adds the server-side handler, so the server calls
+					// OnMTBObjectiveProtectionChangedEvent once for each change.
 					m_ServerInstance.MTBObjectiveProtectionChangedEvent +=
 						new MTBObjectiveProtectionChangedHandler(OnMTBObjectiveProtectionChangedEvent);
 				}
@@ -36,7 +36,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				m_MTBObjectiveProtectionChangedEvent -= value;
 
-				if (m_ServerInstance != null)
+				if (m_ServerInstance != null && m_MTBObjectiveProtectionChangedEvent == null)
 				{
 					m_ServerInstance.MTBObjectiveProtectionChangedEvent -=
 						new MTBObjectiveProtectionChangedHandler(OnMTBObjectiveProtectionChangedEvent);

@@ -21,8 +21,8 @@ namespace ZENLELIO.MTB.Api
                 // Handlers are stored locally even before Advise, so they are attached once a
                 // server is bound.
                 this.m_MTBParfocalValueChangedEvent = (MTBParfocalParcentralValueChangedHandler)Delegate.Combine(this.m_MTBParfocalValueChangedEvent, value);
-                // Each add while advised attaches one more server subscription.
-                if (this.m_ServerInstance != null)
+                // While advised, the first add attaches the server subscription.
+                if (this.m_ServerInstance != null && m_MTBParfocalValueChangedEvent == value)
                 {
                     this.m_ServerInstance.MTBParfocalValueChangedEvent += new MTBParfocalParcentralValueChangedHandler(this.OnMTBParfocalValueChangedEvent);
                 }
@@ -30,7 +30,7 @@ namespace ZENLELIO.MTB.Api
             remove
             {
                 this.m_MTBParfocalValueChangedEvent = (MTBParfocalParcentralValueChangedHandler)Delegate.Remove(this.m_MTBParfocalValueChangedEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_MTBParfocalValueChangedEvent == null)
                 {
                     this.m_ServerInstance.MTBParfocalValueChangedEvent -= new MTBParfocalParcentralValueChangedHandler(this.OnMTBParfocalValueChangedEvent);
                 }
@@ -42,7 +42,7 @@ namespace ZENLELIO.MTB.Api
             add
             {
                 this.m_MTBParcentralXValueChangedEvent = (MTBParfocalParcentralValueChangedHandler)Delegate.Combine(this.m_MTBParcentralXValueChangedEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_MTBParcentralXValueChangedEvent == value)
                 {
                     this.m_ServerInstance.MTBParcentralXValueChangedEvent += new MTBParfocalParcentralValueChangedHandler(this.OnMTBParcentralXValueChangedEvent);
                 }
@@ -50,7 +50,7 @@ namespace ZENLELIO.MTB.Api
             remove
             {
                 this.m_MTBParcentralXValueChangedEvent = (MTBParfocalParcentralValueChangedHandler)Delegate.Remove(this.m_MTBParcentralXValueChangedEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_MTBParcentralXValueChangedEvent == null)
                 {
                     this.m_ServerInstance.MTBParcentralXValueChangedEvent -= new MTBParfocalParcentralValueChangedHandler(this.OnMTBParcentralXValueChangedEvent);
                 }
@@ -62,7 +62,7 @@ namespace ZENLELIO.MTB.Api
             add
             {
                 this.m_MTBParcentralYValueChangedEvent = (MTBParfocalParcentralValueChangedHandler)Delegate.Combine(this.m_MTBParcentralYValueChangedEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_MTBParcentralYValueChangedEvent == value)
                 {
                     this.m_ServerInstance.MTBParcentralYValueChangedEvent += new MTBParfocalParcentralValueChangedHandler(this.OnMTBParcentralYValueChangedEvent);
                 }
@@ -70,7 +70,7 @@ namespace ZENLELIO.MTB.Api
             remove
             {
                 this.m_MTBParcentralYValueChangedEvent = (MTBParfocalParcentralValueChangedHandler)Delegate.Remove(this.m_MTBParcentralYValueChangedEvent, value);
-                if (this.m_ServerInstance != null)
+                if (this.m_ServerInstance != null && m_MTBParcentralYValueChangedEvent == null)
                 {
                     this.m_ServerInstance.MTBParcentralYValueChangedEvent -= new MTBParfocalParcentralValueChangedHandler(this.OnMTBParcentralYValueChangedEvent);
                 }

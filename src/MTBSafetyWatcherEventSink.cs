@@ -22,13 +22,13 @@ namespace ZENLELIO.MTB.Api {
         public event MTBSafetyWatcherStatusChangedHandler MTBStatusChangedEvent {
             add {
                 this.m_MTBStatusChangedEvent = ((MTBSafetyWatcherStatusChangedHandler)(Delegate.Combine(this.m_MTBStatusChangedEvent, value)));
-                if ((this.m_ServerInstance != null)) {
+                if ((this.m_ServerInstance != null) && m_MTBStatusChangedEvent == value) {
                     m_ServerInstance.MTBStatusChangedEvent += new MTBSafetyWatcherStatusChangedHandler(this.OnMTBStatusChangedEvent);;
                 }
             }
             remove {
                 this.m_MTBStatusChangedEvent = ((MTBSafetyWatcherStatusChangedHandler)(Delegate.Remove(this.m_MTBStatusChangedEvent, value)));
-                if ((this.m_ServerInstance != null)) {
+                if ((this.m_ServerInstance != null) && m_MTBStatusChangedEvent == null) {
                     m_ServerInstance.MTBStatusChangedEvent -= new MTBSafetyWatcherStatusChangedHandler(this.OnMTBStatusChangedEvent);;
                 }
             }

@@ -22,13 +22,13 @@ namespace ZENLELIO.MTB.Api {
         public event MTBScriptRunningStateChangedHandler MTBScriptRunningStateChangedEvent {
             add {
                 this.m_MTBScriptRunningStateChangedEvent = ((MTBScriptRunningStateChangedHandler)(Delegate.Combine(this.m_MTBScriptRunningStateChangedEvent, value)));
-                if ((this.m_ServerInstance != null)) {
+                if ((this.m_ServerInstance != null) && m_MTBScriptRunningStateChangedEvent == value) {
                     m_ServerInstance.MTBScriptRunningStateChangedEvent += new MTBScriptRunningStateChangedHandler(this.OnMTBScriptRunningStateChangedEvent);;
                 }
             }
             remove {
                 this.m_MTBScriptRunningStateChangedEvent = ((MTBScriptRunningStateChangedHandler)(Delegate.Remove(this.m_MTBScriptRunningStateChangedEvent, value)));
-                if ((this.m_ServerInstance != null)) {
+                if ((this.m_ServerInstance != null) && m_MTBScriptRunningStateChangedEvent == null) {
                     m_ServerInstance.MTBScriptRunningStateChangedEvent -= new MTBScriptRunningStateChangedHandler(this.OnMTBScriptRunningStateChangedEvent);;
                 }
             }

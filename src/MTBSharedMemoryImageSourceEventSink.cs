@@ -25,13 +25,13 @@ namespace ZENLELIO.MTB.Api {
         public event MTBSharedMemoryImageSnapReceivedHandler MTBSharedMemoryImageSnapReceivedEvent {
             add {
                 this.m_MTBSnapReceivedEvent = ((MTBSharedMemoryImageSnapReceivedHandler)(Delegate.Combine(this.m_MTBSnapReceivedEvent, value)));
-                if ((this.m_ServerInstance != null)) {
+                if ((this.m_ServerInstance != null) && m_MTBSnapReceivedEvent == value) {
                     m_ServerInstance.MTBSharedMemoryImageSnapReceivedEvent += new MTBSharedMemoryImageSnapReceivedHandler(this.OnSnapReceived);;
                 }
             }
             remove {
                 this.m_MTBSnapReceivedEvent = ((MTBSharedMemoryImageSnapReceivedHandler)(Delegate.Remove(this.m_MTBSnapReceivedEvent, value)));
-                if ((this.m_ServerInstance != null)) {
+                if ((this.m_ServerInstance != null) && m_MTBSnapReceivedEvent == null) {
                     m_ServerInstance.MTBSharedMemoryImageSnapReceivedEvent -= new MTBSharedMemoryImageSnapReceivedHandler(this.OnSnapReceived);;
                 }
             }

@@ -27,13 +27,13 @@ namespace ZENLELIO.MTB.Api {
         public event MTBStageLoadWorkHandlingEnabledHandler MTBStageLoadWorkHandlingEnabledEvent {
             add {
                 this.m_MTBStageLoadWorkHandlingEnabledEvent = ((MTBStageLoadWorkHandlingEnabledHandler)(Delegate.Combine(this.m_MTBStageLoadWorkHandlingEnabledEvent, value)));
-                if ((this.m_ServerInstance != null)) {
+                if ((this.m_ServerInstance != null) && m_MTBStageLoadWorkHandlingEnabledEvent == value) {
                     m_ServerInstance.MTBStageLoadWorkHandlingEnabledEvent += new MTBStageLoadWorkHandlingEnabledHandler(this.OnMTBStageLoadWorkHandlingEnabledEvent);;
                 }
             }
             remove {
                 this.m_MTBStageLoadWorkHandlingEnabledEvent = ((MTBStageLoadWorkHandlingEnabledHandler)(Delegate.Remove(this.m_MTBStageLoadWorkHandlingEnabledEvent, value)));
-                if ((this.m_ServerInstance != null)) {
+                if ((this.m_ServerInstance != null) && m_MTBStageLoadWorkHandlingEnabledEvent == null) {
                     m_ServerInstance.MTBStageLoadWorkHandlingEnabledEvent -= new MTBStageLoadWorkHandlingEnabledHandler(this.OnMTBStageLoadWorkHandlingEnabledEvent);;
                 }
             }
@@ -57,13 +57,13 @@ namespace ZENLELIO.MTB.Api {
         public event MTBStageLoadLocationChangedHandler MTBStageLoadLocationChangedEvent {
             add {
                 this.m_MTBStageLoadLocationChangedEvent = ((MTBStageLoadLocationChangedHandler)(Delegate.Combine(this.m_MTBStageLoadLocationChangedEvent, value)));
-                if ((this.m_ServerInstance != null)) {
+                if ((this.m_ServerInstance != null) && m_MTBStageLoadLocationChangedEvent == value) {
                     m_ServerInstance.MTBStageLoadLocationChangedEvent += new MTBStageLoadLocationChangedHandler(this.OnMTBStageLoadLocationChangedEvent);;
                 }
             }
             remove {
                 this.m_MTBStageLoadLocationChangedEvent = ((MTBStageLoadLocationChangedHandler)(Delegate.Remove(this.m_MTBStageLoadLocationChangedEvent, value)));
-                if ((this.m_ServerInstance != null)) {
+                if ((this.m_ServerInstance != null) && m_MTBStageLoadLocationChangedEvent == null) {
                     m_ServerInstance.MTBStageLoadLocationChangedEvent -= new MTBStageLoadLocationChangedHandler(this.OnMTBStageLoadLocationChangedEvent);;
                 }
             }

@@ -34,14 +34,14 @@ namespace ZENLELIO.MTB.Api
 				// The local list is updated first, so a subscriber added before Advise is still
 				// recorded. Forwarding to the server is attached only while a server is advised.
 				m_MTBLifePeriodWarningLevelChangedEvent += value;
-				if (m_ServerInstance != null) m_ServerInstance.MTBLifePeriodWarningLevelChangedEvent += new MTBLifePeriodWarningLevelChangedHandler(OnMTBLifePeriodWarningLevelChangedEvent);
+				if (m_ServerInstance != null && m_MTBLifePeriodWarningLevelChangedEvent == value) m_ServerInstance.MTBLifePeriodWarningLevelChangedEvent += new MTBLifePeriodWarningLevelChangedHandler(OnMTBLifePeriodWarningLevelChangedEvent);
 			}
 			remove
 			{
 				m_MTBLifePeriodWarningLevelChangedEvent -= value;
 				// Removal uses a new delegate instance. This still detaches the earlier one,
 				// because delegate equality compares the target object and the method.
-				if (m_ServerInstance != null) m_ServerInstance.MTBLifePeriodWarningLevelChangedEvent -= new MTBLifePeriodWarningLevelChangedHandler(OnMTBLifePeriodWarningLevelChangedEvent);
+				if (m_ServerInstance != null && m_MTBLifePeriodWarningLevelChangedEvent == null) m_ServerInstance.MTBLifePeriodWarningLevelChangedEvent -= new MTBLifePeriodWarningLevelChangedHandler(OnMTBLifePeriodWarningLevelChangedEvent);
 			}
 		}
 
@@ -50,12 +50,12 @@ namespace ZENLELIO.MTB.Api
 			add
 			{
 				m_MTBLifePeriodWarningLevelChangedEventExt += value;
-				if (m_ServerInstance != null) m_ServerInstance.MTBLifePeriodWarningLevelChangedEventExt += new MTBLifePeriodWarningLevelChangedHandlerExt(OnMTBLifePeriodWarningLevelChangedEventExt);
+				if (m_ServerInstance != null && m_MTBLifePeriodWarningLevelChangedEventExt == value) m_ServerInstance.MTBLifePeriodWarningLevelChangedEventExt += new MTBLifePeriodWarningLevelChangedHandlerExt(OnMTBLifePeriodWarningLevelChangedEventExt);
 			}
 			remove
 			{
 				m_MTBLifePeriodWarningLevelChangedEventExt -= value;
-				if (m_ServerInstance != null) m_ServerInstance.MTBLifePeriodWarningLevelChangedEventExt -= new MTBLifePeriodWarningLevelChangedHandlerExt(OnMTBLifePeriodWarningLevelChangedEventExt);
+				if (m_ServerInstance != null && m_MTBLifePeriodWarningLevelChangedEventExt == null) m_ServerInstance.MTBLifePeriodWarningLevelChangedEventExt -= new MTBLifePeriodWarningLevelChangedHandlerExt(OnMTBLifePeriodWarningLevelChangedEventExt);
 			}
 		}
 
@@ -159,12 +159,12 @@ namespace ZENLELIO.MTB.Api
 				m_MTBStagePositionChangedEvent += value;
 				// This runs only while advised. Before Advise, the subscriber is just stored, and
 				// Advise attaches the forwarding.
-				if (m_ServerInstance!=null) m_ServerInstance.MTBStagePositionChangedEvent += new MTBLiveCellScannerStagePositionChangedHandler(OnMTBStagePositionChangedEvent);
+				if (m_ServerInstance!=null && m_MTBStagePositionChangedEvent == value) m_ServerInstance.MTBStagePositionChangedEvent += new MTBLiveCellScannerStagePositionChangedHandler(OnMTBStagePositionChangedEvent);
 			}
 			remove
 			{
 				m_MTBStagePositionChangedEvent -= value;
-				if (m_ServerInstance!=null) m_ServerInstance.MTBStagePositionChangedEvent -= new MTBLiveCellScannerStagePositionChangedHandler(OnMTBStagePositionChangedEvent);
+				if (m_ServerInstance!=null && m_MTBStagePositionChangedEvent == null) m_ServerInstance.MTBStagePositionChangedEvent -= new MTBLiveCellScannerStagePositionChangedHandler(OnMTBStagePositionChangedEvent);
 			}
 		}
 
@@ -173,12 +173,12 @@ namespace ZENLELIO.MTB.Api
 			add
 			{
 				m_MTBSystemWorkingStateChangedEvent += value;
-				if (m_ServerInstance!=null) m_ServerInstance.MTBSystemWorkingStateChangedEvent += new MTBLiveCellScannerSystemWorkingStateChangedHandler(OnMTBSystemWorkingStateChangedEvent);
+				if (m_ServerInstance!=null && m_MTBSystemWorkingStateChangedEvent == value) m_ServerInstance.MTBSystemWorkingStateChangedEvent += new MTBLiveCellScannerSystemWorkingStateChangedHandler(OnMTBSystemWorkingStateChangedEvent);
 			}
 			remove
 			{
 				m_MTBSystemWorkingStateChangedEvent -= value;
-				if (m_ServerInstance!=null) m_ServerInstance.MTBSystemWorkingStateChangedEvent -= new MTBLiveCellScannerSystemWorkingStateChangedHandler(OnMTBSystemWorkingStateChangedEvent);
+				if (m_ServerInstance!=null && m_MTBSystemWorkingStateChangedEvent == null) m_ServerInstance.MTBSystemWorkingStateChangedEvent -= new MTBLiveCellScannerSystemWorkingStateChangedHandler(OnMTBSystemWorkingStateChangedEvent);
 			}
 		}
 		public event MTBLiveCellScannerFocusPositionChangedHandler MTBFocusPositionChangedEvent
@@ -186,12 +186,12 @@ namespace ZENLELIO.MTB.Api
 			add
 			{
 				m_MTBFocusPositionChangedEvent += value;
-				if (m_ServerInstance!=null) m_ServerInstance.MTBFocusPositionChangedEvent += new MTBLiveCellScannerFocusPositionChangedHandler(OnMTBFocusPositionChangedEvent);
+				if (m_ServerInstance!=null && m_MTBFocusPositionChangedEvent == value) m_ServerInstance.MTBFocusPositionChangedEvent += new MTBLiveCellScannerFocusPositionChangedHandler(OnMTBFocusPositionChangedEvent);
 			}
 			remove
 			{
 				m_MTBFocusPositionChangedEvent -= value;
-				if (m_ServerInstance!=null) m_ServerInstance.MTBFocusPositionChangedEvent -= new MTBLiveCellScannerFocusPositionChangedHandler(OnMTBFocusPositionChangedEvent);
+				if (m_ServerInstance!=null && m_MTBFocusPositionChangedEvent == null) m_ServerInstance.MTBFocusPositionChangedEvent -= new MTBLiveCellScannerFocusPositionChangedHandler(OnMTBFocusPositionChangedEvent);
 			}
 		}
 		public event MTBLiveCellScannerMaximumFocusPositionsChangedHandler MTBMaximumFocusPositionsChangedEvent
@@ -199,12 +199,12 @@ namespace ZENLELIO.MTB.Api
 			add
 			{
 				m_MTBMaximumFocusPositionsChangedEvent += value;
-				if (m_ServerInstance!=null) m_ServerInstance.MTBMaximumFocusPositionsChangedEvent += new MTBLiveCellScannerMaximumFocusPositionsChangedHandler(OnMTBMaximumFocusPositionsChangedEvent);
+				if (m_ServerInstance!=null && m_MTBMaximumFocusPositionsChangedEvent == value) m_ServerInstance.MTBMaximumFocusPositionsChangedEvent += new MTBLiveCellScannerMaximumFocusPositionsChangedHandler(OnMTBMaximumFocusPositionsChangedEvent);
 			}
 			remove
 			{
 				m_MTBMaximumFocusPositionsChangedEvent -= value;
-				if (m_ServerInstance!=null) m_ServerInstance.MTBMaximumFocusPositionsChangedEvent -= new MTBLiveCellScannerMaximumFocusPositionsChangedHandler(OnMTBMaximumFocusPositionsChangedEvent);
+				if (m_ServerInstance!=null && m_MTBMaximumFocusPositionsChangedEvent == null) m_ServerInstance.MTBMaximumFocusPositionsChangedEvent -= new MTBLiveCellScannerMaximumFocusPositionsChangedHandler(OnMTBMaximumFocusPositionsChangedEvent);
 			}
 		}
 		public event MTBLiveCellScannerHardwareSwitchesChangedHandler MTBLiveCellScannerHardwareSwitchesChangedEvent
@@ -212,12 +212,12 @@ namespace ZENLELIO.MTB.Api
 			add
 			{
 				m_MTBLiveCellScannerHardwareSwitchesChangedEvent += value;
-				if (m_ServerInstance!=null) m_ServerInstance.MTBLiveCellScannerHardwareSwitchesChangedEvent += new MTBLiveCellScannerHardwareSwitchesChangedHandler(OnMTBLiveCellScannerHardwareSwitchesChangedEvent);
+				if (m_ServerInstance!=null && m_MTBLiveCellScannerHardwareSwitchesChangedEvent == value) m_ServerInstance.MTBLiveCellScannerHardwareSwitchesChangedEvent += new MTBLiveCellScannerHardwareSwitchesChangedHandler(OnMTBLiveCellScannerHardwareSwitchesChangedEvent);
 			}
 			remove
 			{
 				m_MTBLiveCellScannerHardwareSwitchesChangedEvent -= value;
-				if (m_ServerInstance!=null) m_ServerInstance.MTBLiveCellScannerHardwareSwitchesChangedEvent -= new MTBLiveCellScannerHardwareSwitchesChangedHandler(OnMTBLiveCellScannerHardwareSwitchesChangedEvent);
+				if (m_ServerInstance!=null && m_MTBLiveCellScannerHardwareSwitchesChangedEvent == null) m_ServerInstance.MTBLiveCellScannerHardwareSwitchesChangedEvent -= new MTBLiveCellScannerHardwareSwitchesChangedHandler(OnMTBLiveCellScannerHardwareSwitchesChangedEvent);
 			}
 		}
 
@@ -226,12 +226,12 @@ namespace ZENLELIO.MTB.Api
 			add
 			{
 				m_MTBStageSoftwareLimitsChangedEvent += value;
-				if (m_ServerInstance!=null) m_ServerInstance.MTBStageSoftwareLimitsChangedEvent += new MTBLiveCellScannerStageSoftwareLimitsChangedHandler(OnMTBStageSoftwareLimitsChangedEvent);
+				if (m_ServerInstance!=null && m_MTBStageSoftwareLimitsChangedEvent == value) m_ServerInstance.MTBStageSoftwareLimitsChangedEvent += new MTBLiveCellScannerStageSoftwareLimitsChangedHandler(OnMTBStageSoftwareLimitsChangedEvent);
 			}
 			remove
 			{
 				m_MTBStageSoftwareLimitsChangedEvent -= value;
-				if (m_ServerInstance!=null) m_ServerInstance.MTBStageSoftwareLimitsChangedEvent -= new MTBLiveCellScannerStageSoftwareLimitsChangedHandler(OnMTBStageSoftwareLimitsChangedEvent);
+				if (m_ServerInstance!=null && m_MTBStageSoftwareLimitsChangedEvent == null) m_ServerInstance.MTBStageSoftwareLimitsChangedEvent -= new MTBLiveCellScannerStageSoftwareLimitsChangedHandler(OnMTBStageSoftwareLimitsChangedEvent);
 			}
 		}
 
@@ -359,12 +359,12 @@ namespace ZENLELIO.MTB.Api
 				m_MTBLiveCellScannerTrayChangedEvent += value;
 				// Forwarding is added only while a server is advised. Otherwise only the local
 				// list changes.
-				if (m_ServerInstance!=null) m_ServerInstance.MTBLiveCellScannerTrayChangedEvent += new MTBLiveCellScannerTrayChangedHandler(OnMTBLiveCellScannerTrayChangedEvent);
+				if (m_ServerInstance!=null && m_MTBLiveCellScannerTrayChangedEvent == value) m_ServerInstance.MTBLiveCellScannerTrayChangedEvent += new MTBLiveCellScannerTrayChangedHandler(OnMTBLiveCellScannerTrayChangedEvent);
 			}
 			remove
 			{
 				m_MTBLiveCellScannerTrayChangedEvent -= value;
-				if (m_ServerInstance!=null) m_ServerInstance.MTBLiveCellScannerTrayChangedEvent -= new MTBLiveCellScannerTrayChangedHandler(OnMTBLiveCellScannerTrayChangedEvent);
+				if (m_ServerInstance!=null && m_MTBLiveCellScannerTrayChangedEvent == null) m_ServerInstance.MTBLiveCellScannerTrayChangedEvent -= new MTBLiveCellScannerTrayChangedHandler(OnMTBLiveCellScannerTrayChangedEvent);
 			}
 		}
 
@@ -373,12 +373,12 @@ namespace ZENLELIO.MTB.Api
 			add
 			{
 				m_MTBLiveCellScannerTrayWorkingStateChangedEvent += value;
-				if (m_ServerInstance!=null) m_ServerInstance.MTBLiveCellScannerTrayWorkingStateChangedEvent += new MTBSlideScannerTrayWorkingStateChangedHandler(OnMTBLiveCellScannerTrayWorkingStateChangedEvent);
+				if (m_ServerInstance!=null && m_MTBLiveCellScannerTrayWorkingStateChangedEvent == value) m_ServerInstance.MTBLiveCellScannerTrayWorkingStateChangedEvent += new MTBSlideScannerTrayWorkingStateChangedHandler(OnMTBLiveCellScannerTrayWorkingStateChangedEvent);
 			}
 			remove
 			{
 				m_MTBLiveCellScannerTrayWorkingStateChangedEvent -= value;
-				if (m_ServerInstance!=null) m_ServerInstance.MTBLiveCellScannerTrayWorkingStateChangedEvent -= new MTBSlideScannerTrayWorkingStateChangedHandler(OnMTBLiveCellScannerTrayWorkingStateChangedEvent);
+				if (m_ServerInstance!=null && m_MTBLiveCellScannerTrayWorkingStateChangedEvent == null) m_ServerInstance.MTBLiveCellScannerTrayWorkingStateChangedEvent -= new MTBSlideScannerTrayWorkingStateChangedHandler(OnMTBLiveCellScannerTrayWorkingStateChangedEvent);
 			}
 		}
 
@@ -470,12 +470,12 @@ namespace ZENLELIO.MTB.Api
 				m_MTBAutoImmersionOnOffChangedEvent += value;
 				// This runs only while advised. Before Advise, subscribing just records the
 				// handler.
-				if (m_ServerInstance != null) m_ServerInstance.MTBAutoImmersionOnOffChangedEvent += new MTBAutoImmersionOnOffChangedHandler(OnMTBAutoImmersionOnOffChangedEvent);
+				if (m_ServerInstance != null && m_MTBAutoImmersionOnOffChangedEvent == value) m_ServerInstance.MTBAutoImmersionOnOffChangedEvent += new MTBAutoImmersionOnOffChangedHandler(OnMTBAutoImmersionOnOffChangedEvent);
 			}
 			remove
 			{
 				m_MTBAutoImmersionOnOffChangedEvent -= value;
-				if (m_ServerInstance != null) m_ServerInstance.MTBAutoImmersionOnOffChangedEvent -= new MTBAutoImmersionOnOffChangedHandler(OnMTBAutoImmersionOnOffChangedEvent);
+				if (m_ServerInstance != null && m_MTBAutoImmersionOnOffChangedEvent == null) m_ServerInstance.MTBAutoImmersionOnOffChangedEvent -= new MTBAutoImmersionOnOffChangedHandler(OnMTBAutoImmersionOnOffChangedEvent);
 			}
 		}
 
@@ -484,12 +484,12 @@ namespace ZENLELIO.MTB.Api
 			add
 			{
 				m_MTBImmersionAvailableChangedEvent += value;
-				if (m_ServerInstance != null) m_ServerInstance.MTBImmersionAvailableChangedEvent += new MTBImmersionAvailableChangedHandler(OnMTBImmersionAvailableChangedEvent);
+				if (m_ServerInstance != null && m_MTBImmersionAvailableChangedEvent == value) m_ServerInstance.MTBImmersionAvailableChangedEvent += new MTBImmersionAvailableChangedHandler(OnMTBImmersionAvailableChangedEvent);
 			}
 			remove
 			{
 				m_MTBImmersionAvailableChangedEvent -= value;
-				if (m_ServerInstance != null) m_ServerInstance.MTBImmersionAvailableChangedEvent -= new MTBImmersionAvailableChangedHandler(OnMTBImmersionAvailableChangedEvent);
+				if (m_ServerInstance != null && m_MTBImmersionAvailableChangedEvent == null) m_ServerInstance.MTBImmersionAvailableChangedEvent -= new MTBImmersionAvailableChangedHandler(OnMTBImmersionAvailableChangedEvent);
 			}
 		}
 
@@ -498,12 +498,12 @@ namespace ZENLELIO.MTB.Api
 			add
 			{
 				m_MTBImmersionPrimingChangedEvent += value;
-				if (m_ServerInstance != null) m_ServerInstance.MTBImmersionPrimingChangedEvent += new MTBImmersionPrimingChangedHandler(OnMTBImmersionPrimingChangedEvent);
+				if (m_ServerInstance != null && m_MTBImmersionPrimingChangedEvent == value) m_ServerInstance.MTBImmersionPrimingChangedEvent += new MTBImmersionPrimingChangedHandler(OnMTBImmersionPrimingChangedEvent);
 			}
 			remove
 			{
 				m_MTBImmersionPrimingChangedEvent -= value;
-				if (m_ServerInstance != null) m_ServerInstance.MTBImmersionPrimingChangedEvent -= new MTBImmersionPrimingChangedHandler(OnMTBImmersionPrimingChangedEvent);
+				if (m_ServerInstance != null && m_MTBImmersionPrimingChangedEvent == null) m_ServerInstance.MTBImmersionPrimingChangedEvent -= new MTBImmersionPrimingChangedHandler(OnMTBImmersionPrimingChangedEvent);
 			}
 		}
 
@@ -512,12 +512,12 @@ namespace ZENLELIO.MTB.Api
 			add
 			{
 				m_MTBImmersionWorkingStateChangedEvent += value;
-				if (m_ServerInstance != null) m_ServerInstance.MTBImmersionWorkingStateChangedEvent += new MTBImmersionWorkingStateChangedHandler(OnMTBImmersionWorkingStateChangedEvent);
+				if (m_ServerInstance != null && m_MTBImmersionWorkingStateChangedEvent == value) m_ServerInstance.MTBImmersionWorkingStateChangedEvent += new MTBImmersionWorkingStateChangedHandler(OnMTBImmersionWorkingStateChangedEvent);
 			}
 			remove
 			{
 				m_MTBImmersionWorkingStateChangedEvent -= value;
-				if (m_ServerInstance != null) m_ServerInstance.MTBImmersionWorkingStateChangedEvent -= new MTBImmersionWorkingStateChangedHandler(OnMTBImmersionWorkingStateChangedEvent);
+				if (m_ServerInstance != null && m_MTBImmersionWorkingStateChangedEvent == null) m_ServerInstance.MTBImmersionWorkingStateChangedEvent -= new MTBImmersionWorkingStateChangedHandler(OnMTBImmersionWorkingStateChangedEvent);
 			}
 		}
 

@@ -145,9 +145,9 @@ namespace ZENLELIO.MTB.Api
 				// The client handler is always kept locally, whether or not the sink is advised,
 				// so Advise can subscribe to the server afterwards.
 				m_MTBToposcopeTriggerModeChangedEvent += value;
-				// The server subscription is forwarded only while advised. Each add forwards
-				// another subscription of OnTriggerModeChanged to the server.
-				if (null != m_ServerInstance)
+				// The server subscription is forwarded only while advised. The first add forwards the
+				// subscription of OnTriggerModeChanged to the server.
+				if (null != m_ServerInstance && m_MTBToposcopeTriggerModeChangedEvent == value)
 				{
 					m_ServerInstance.MTBToposcopeTriggerModeChangedEvent += new MTBToposcopeTriggerModeChangedHandler(this.OnTriggerModeChanged);
 				}
@@ -157,9 +157,9 @@ namespace ZENLELIO.MTB.Api
 				// The local handler list is updated first, so a callback that arrives during
 				// removal already sees the reduced list.
 				m_MTBToposcopeTriggerModeChangedEvent -= value;
-				// This mirrors add: each remove takes one forwarded OnTriggerModeChanged
+				// This mirrors add: removing the last handler takes the forwarded OnTriggerModeChanged
 				// subscription off the server while advised.
-				if (null != m_ServerInstance)
+				if (null != m_ServerInstance && m_MTBToposcopeTriggerModeChangedEvent == null)
 				{
 					m_ServerInstance.MTBToposcopeTriggerModeChangedEvent -= new MTBToposcopeTriggerModeChangedHandler(this.OnTriggerModeChanged);
 				}
@@ -381,7 +381,7 @@ namespace ZENLELIO.MTB.Api
 				// The client handler is always kept locally, and the server subscription is
 				// forwarded only while advised.
 				m_MTBModeChangedEvent += value;
-				if (null != m_ServerInstance)
+				if (null != m_ServerInstance && m_MTBModeChangedEvent == value)
 				{
 					m_ServerInstance.MTBModeChangedEvent += new MTBObjectiveCorrControllerModeChangedHandler(this.OnModeChanged);
 				}
@@ -389,7 +389,7 @@ namespace ZENLELIO.MTB.Api
 			remove
 			{
 				m_MTBModeChangedEvent -= value;
-				if (null != m_ServerInstance)
+				if (null != m_ServerInstance && m_MTBModeChangedEvent == null)
 				{
 					m_ServerInstance.MTBModeChangedEvent -= new MTBObjectiveCorrControllerModeChangedHandler(this.OnModeChanged);
 				}
@@ -408,7 +408,7 @@ namespace ZENLELIO.MTB.Api
 				// The same pattern as the mode event: keep locally, then forward to the server
 				// while advised.
 				m_MTBParameterValueChangedEvent += value;
-				if (null != m_ServerInstance)
+				if (null != m_ServerInstance && m_MTBParameterValueChangedEvent == value)
 				{
 					m_ServerInstance.MTBParameterValueChangedEvent += new MTBObjectiveCorrControllerParameterValueChangedHandler(this.OnParameterValueChanged);
 				}
@@ -416,7 +416,7 @@ namespace ZENLELIO.MTB.Api
 			remove
 			{
 				m_MTBParameterValueChangedEvent -= value;
-				if (null != m_ServerInstance)
+				if (null != m_ServerInstance && m_MTBParameterValueChangedEvent == null)
 				{
 					m_ServerInstance.MTBParameterValueChangedEvent -= new MTBObjectiveCorrControllerParameterValueChangedHandler(this.OnParameterValueChanged);
 				}
@@ -434,7 +434,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				// The same pattern: keep locally, then forward to the server while advised.
 				m_MTBWorkingDistanceChangedEvent += value;
-				if (null != m_ServerInstance)
+				if (null != m_ServerInstance && m_MTBWorkingDistanceChangedEvent == value)
 				{
 					m_ServerInstance.MTBWorkingDistanceChangedEvent += new MTBObjectiveCorrControllerWorkingDistanceChangedHandler(this.OnWorkingDistanceChanged);
 				}
@@ -442,7 +442,7 @@ namespace ZENLELIO.MTB.Api
 			remove
 			{
 				m_MTBWorkingDistanceChangedEvent -= value;
-				if (null != m_ServerInstance)
+				if (null != m_ServerInstance && m_MTBWorkingDistanceChangedEvent == null)
 				{
 					m_ServerInstance.MTBWorkingDistanceChangedEvent -= new MTBObjectiveCorrControllerWorkingDistanceChangedHandler(this.OnWorkingDistanceChanged);
 				}
@@ -460,7 +460,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				// The same pattern: keep locally, then forward to the server while advised.
 				m_MTBIsAppliedEvent += value;
-				if (null != m_ServerInstance)
+				if (null != m_ServerInstance && m_MTBIsAppliedEvent == value)
 				{
 					m_ServerInstance.MTBIsAppliedEvent += new MTBObjectiveCorrControllerIsAppliedHandler(this.OnIsApplied);
 				}
@@ -468,7 +468,7 @@ namespace ZENLELIO.MTB.Api
 			remove
 			{
 				m_MTBIsAppliedEvent -= value;
-				if (null != m_ServerInstance)
+				if (null != m_ServerInstance && m_MTBIsAppliedEvent == null)
 				{
 					m_ServerInstance.MTBIsAppliedEvent -= new MTBObjectiveCorrControllerIsAppliedHandler(this.OnIsApplied);
 				}
@@ -631,7 +631,7 @@ namespace ZENLELIO.MTB.Api
 				// The client handler is always kept locally, and the server subscription is
 				// forwarded only while advised.
 				m_MTBDialogChangedEvent += value;
-				if (null != m_ServerInstance)
+				if (null != m_ServerInstance && m_MTBDialogChangedEvent == value)
 				{
 					m_ServerInstance.MTBDialogChangedEvent += new MTBUIControllerDialogChangedHandler(this.OnDialogChanged);
 				}
@@ -639,7 +639,7 @@ namespace ZENLELIO.MTB.Api
 			remove
 			{
 				m_MTBDialogChangedEvent -= value;
-				if (null != m_ServerInstance)
+				if (null != m_ServerInstance && m_MTBDialogChangedEvent == null)
 				{
 					m_ServerInstance.MTBDialogChangedEvent -= new MTBUIControllerDialogChangedHandler(this.OnDialogChanged);
 				}
@@ -657,7 +657,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				// The same pattern: keep locally, then forward to the server while advised.
 				m_MTBPopupChangedEvent += value;
-				if (null != m_ServerInstance)
+				if (null != m_ServerInstance && m_MTBPopupChangedEvent == value)
 				{
 					m_ServerInstance.MTBPopupChangedEvent += new MTBUIControllerPopupChangedHandler(this.OnPopupChanged);
 				}
@@ -665,7 +665,7 @@ namespace ZENLELIO.MTB.Api
 			remove
 			{
 				m_MTBPopupChangedEvent -= value;
-				if (null != m_ServerInstance)
+				if (null != m_ServerInstance && m_MTBPopupChangedEvent == null)
 				{
 					m_ServerInstance.MTBPopupChangedEvent -= new MTBUIControllerPopupChangedHandler(this.OnPopupChanged);
 				}
@@ -800,7 +800,7 @@ namespace ZENLELIO.MTB.Api
 				// The client handler is always kept locally, and the server subscription is
 				// forwarded only while advised.
 				m_MTBDescriptorChangedEvent += value;
-				if (null != m_ServerInstance)
+				if (null != m_ServerInstance && m_MTBDescriptorChangedEvent == value)
 				{
 					m_ServerInstance.MTBDescriptorChangedEvent += new MTBDescriptorIODescriptorChangedHandler(this.OnDescriptorChanged);
 				}
@@ -808,7 +808,7 @@ namespace ZENLELIO.MTB.Api
 			remove
 			{
 				m_MTBDescriptorChangedEvent -= value;
-				if (null != m_ServerInstance)
+				if (null != m_ServerInstance && m_MTBDescriptorChangedEvent == null)
 				{
 					m_ServerInstance.MTBDescriptorChangedEvent -= new MTBDescriptorIODescriptorChangedHandler(this.OnDescriptorChanged);
 				}
@@ -1029,7 +1029,7 @@ namespace ZENLELIO.MTB.Api
 				// The client handler is always kept locally, and the server subscription is
 				// forwarded only while advised.
 				m_MTBContainerLoadEvent += value;
-				if (null != m_ServerInstance)
+				if (null != m_ServerInstance && m_MTBContainerLoadEvent == value)
 				{
 					m_ServerInstance.MTBContainerLoadEvent += new MTBLoaderContainerLoadHandler(this.OnMTBContainerLoadEvent);
 				}
@@ -1037,7 +1037,7 @@ namespace ZENLELIO.MTB.Api
 			remove
 			{
 				m_MTBContainerLoadEvent -= value;
-				if (null != m_ServerInstance)
+				if (null != m_ServerInstance && m_MTBContainerLoadEvent == null)
 				{
 					m_ServerInstance.MTBContainerLoadEvent -= new MTBLoaderContainerLoadHandler(this.OnMTBContainerLoadEvent);
 				}
@@ -1055,7 +1055,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				// The same pattern: keep locally, then forward to the server while advised.
 				m_MTBMagazineAvailabilityChanged += value;
-				if (null != m_ServerInstance)
+				if (null != m_ServerInstance && m_MTBMagazineAvailabilityChanged == value)
 				{
 					m_ServerInstance.MTBMagazineAvailabilityChanged += new MTBLoaderMagazineAvailabilityChangedHandler(this.OnMTBMagazineAvailabilityChangedEvent);
 				}
@@ -1063,7 +1063,7 @@ namespace ZENLELIO.MTB.Api
 			remove
 			{
 				m_MTBMagazineAvailabilityChanged -= value;
-				if (null != m_ServerInstance)
+				if (null != m_ServerInstance && m_MTBMagazineAvailabilityChanged == null)
 				{
 					m_ServerInstance.MTBMagazineAvailabilityChanged -= new MTBLoaderMagazineAvailabilityChangedHandler(this.OnMTBMagazineAvailabilityChangedEvent);
 				}
@@ -1081,7 +1081,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				// The same pattern: keep locally, then forward to the server while advised.
 				m_MTBMagazineOccupancyChanged += value;
-				if (null != m_ServerInstance)
+				if (null != m_ServerInstance && m_MTBMagazineOccupancyChanged == value)
 				{
 					m_ServerInstance.MTBMagazineOccupancyChanged += new MTBLoaderMagazineOccupancyChangedHandler(this.OnMTBMagazineOccupancyChangedEvent);
 				}
@@ -1089,7 +1089,7 @@ namespace ZENLELIO.MTB.Api
 			remove
 			{
 				m_MTBMagazineOccupancyChanged -= value;
-				if (null != m_ServerInstance)
+				if (null != m_ServerInstance && m_MTBMagazineOccupancyChanged == null)
 				{
 					m_ServerInstance.MTBMagazineOccupancyChanged -= new MTBLoaderMagazineOccupancyChangedHandler(this.OnMTBMagazineOccupancyChangedEvent);
 				}
@@ -1107,7 +1107,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				// The same pattern: keep locally, then forward to the server while advised.
 				m_MTBSuspendedOnErrorEvent += value;
-				if (null != m_ServerInstance)
+				if (null != m_ServerInstance && m_MTBSuspendedOnErrorEvent == value)
 				{
 					m_ServerInstance.MTBSuspendedOnErrorEvent += new MTBLoaderSuspendedOnErrorHandler(this.OnMTBSuspendedOnErrorEvent);
 				}
@@ -1115,7 +1115,7 @@ namespace ZENLELIO.MTB.Api
 			remove
 			{
 				m_MTBSuspendedOnErrorEvent -= value;
-				if (null != m_ServerInstance)
+				if (null != m_ServerInstance && m_MTBSuspendedOnErrorEvent == null)
 				{
 					m_ServerInstance.MTBSuspendedOnErrorEvent -= new MTBLoaderSuspendedOnErrorHandler(this.OnMTBSuspendedOnErrorEvent);
 				}
@@ -1274,7 +1274,7 @@ namespace ZENLELIO.MTB.Api
 				// The client handler is always kept locally, and the server subscription is
 				// forwarded only while advised.
 				m_MTBAxisAnalogControlOnOffChangedEvent += value;
-				if (null != m_ServerInstance)
+				if (null != m_ServerInstance && m_MTBAxisAnalogControlOnOffChangedEvent == value)
 				{
 					m_ServerInstance.MTBAxisAnalogControlOnOffChangedEvent += new MTBAxisAnalogControlOnOffChangedHandler(this.OnMTBAxisAnalogControlOnOffChangedEvent);
 				}
@@ -1282,7 +1282,7 @@ namespace ZENLELIO.MTB.Api
 			remove
 			{
 				m_MTBAxisAnalogControlOnOffChangedEvent -= value;
-				if (null != m_ServerInstance)
+				if (null != m_ServerInstance && m_MTBAxisAnalogControlOnOffChangedEvent == null)
 				{
 					m_ServerInstance.MTBAxisAnalogControlOnOffChangedEvent -= new MTBAxisAnalogControlOnOffChangedHandler(this.OnMTBAxisAnalogControlOnOffChangedEvent);
 				}
@@ -1300,7 +1300,7 @@ namespace ZENLELIO.MTB.Api
 			{
 				// The same pattern: keep locally, then forward to the server while advised.
 				m_MTBAxisAnalogControlScaleChangedEvent += value;
-				if (null != m_ServerInstance)
+				if (null != m_ServerInstance && m_MTBAxisAnalogControlScaleChangedEvent == value)
 				{
 					m_ServerInstance.MTBAxisAnalogControlScaleChangedEvent += new MTBAxisAnalogControlScaleChangedHandler(this.OnMTBAxisAnalogControlScaleChangedEvent);
 				}
@@ -1308,7 +1308,7 @@ namespace ZENLELIO.MTB.Api
 			remove
 			{
 				m_MTBAxisAnalogControlScaleChangedEvent -= value;
-				if (null != m_ServerInstance)
+				if (null != m_ServerInstance && m_MTBAxisAnalogControlScaleChangedEvent == null)
 				{
 					m_ServerInstance.MTBAxisAnalogControlScaleChangedEvent -= new MTBAxisAnalogControlScaleChangedHandler(this.OnMTBAxisAnalogControlScaleChangedEvent);
 				}

@@ -11,19 +11,19 @@ namespace ZENLELIO.MTB.Api {
 			IMTBAMPTriggerOutput m_ServerInstance=null;
 			public event MTBAMPTriggerOutputInputSignalModeChangedHandler MTBInputSignalModeChangedEvent {
 				// The subscriber is stored locally first, so a sink that is not yet attached still
-				// keeps it, and Advise hooks the device for it later. Once attached, each add also
-				// hooks a forwarding handler on the device.
+				// keeps it, and Advise hooks the device for it later. Once attached, the first add
+				// hooks the forwarding handler on the device.
 				add {
 					m_MTBInputSignalModeChangedEvent+=value;
-					if(m_ServerInstance!=null) {
+					if(m_ServerInstance!=null && m_MTBInputSignalModeChangedEvent == value) {
 						m_ServerInstance.MTBInputSignalModeChangedEvent+=new MTBAMPTriggerOutputInputSignalModeChangedHandler(OnMTBInputSignalModeChanged);
 					}
 				}
-				// The local list and the device subscription are both updated, so removing a
-				// subscriber while attached also removes one forwarding handler from the device.
+				// The local list and the device subscription are both updated, so removing the last
+				// subscriber while attached also removes the forwarding handler from the device.
 				remove {
 					m_MTBInputSignalModeChangedEvent-=value;
-					if(m_ServerInstance!=null) {
+					if(m_ServerInstance!=null && m_MTBInputSignalModeChangedEvent == null) {
 						m_ServerInstance.MTBInputSignalModeChangedEvent-=new MTBAMPTriggerOutputInputSignalModeChangedHandler(OnMTBInputSignalModeChanged);
 					}
 				}
@@ -32,13 +32,13 @@ namespace ZENLELIO.MTB.Api {
 			public event MTBAMPTriggerOutputInvertSignalChangedHandler MTBInvertSignalChangedEvent {
 				add {
 					m_MTBInvertSignalChangedEvent+=value;
-					if(m_ServerInstance!=null) {
+					if(m_ServerInstance!=null && m_MTBInvertSignalChangedEvent == value) {
 						m_ServerInstance.MTBInvertSignalChangedEvent+=new MTBAMPTriggerOutputInvertSignalChangedHandler(OnMTBInvertSignalChanged);
 					}
 				}
 				remove {
 					m_MTBInvertSignalChangedEvent-=value;
-					if(m_ServerInstance!=null) {
+					if(m_ServerInstance!=null && m_MTBInvertSignalChangedEvent == null) {
 						m_ServerInstance.MTBInvertSignalChangedEvent-=new MTBAMPTriggerOutputInvertSignalChangedHandler(OnMTBInvertSignalChanged);
 					}
 				}
@@ -47,13 +47,13 @@ namespace ZENLELIO.MTB.Api {
 			public event MTBAMPTriggerOutputDirectInputChangedHandler MTBDirectInputChangedEvent {
 				add {
 					m_MTBDirectInputChangedEvent+=value;
-					if(m_ServerInstance!=null) {
+					if(m_ServerInstance!=null && m_MTBDirectInputChangedEvent == value) {
 						m_ServerInstance.MTBDirectInputChangedEvent+=new MTBAMPTriggerOutputDirectInputChangedHandler(OnMTBDirectInputChanged);
 					}
 				}
 				remove {
 					m_MTBDirectInputChangedEvent-=value;
-					if(m_ServerInstance!=null) {
+					if(m_ServerInstance!=null && m_MTBDirectInputChangedEvent == null) {
 						m_ServerInstance.MTBDirectInputChangedEvent-=new MTBAMPTriggerOutputDirectInputChangedHandler(OnMTBDirectInputChanged);
 					}
 				}
@@ -62,13 +62,13 @@ namespace ZENLELIO.MTB.Api {
 			public event MTBAMPTriggerOutputChannelInputChangedHandler MTBChannelInputChangedEvent {
 				add {
 					m_MTBChannelInputChangedEvent+=value;
-					if(m_ServerInstance!=null) {
+					if(m_ServerInstance!=null && m_MTBChannelInputChangedEvent == value) {
 						m_ServerInstance.MTBChannelInputChangedEvent+=new MTBAMPTriggerOutputChannelInputChangedHandler(OnMTBChannelInputChanged);
 					}
 				}
 				remove {
 					m_MTBChannelInputChangedEvent-=value;
-					if(m_ServerInstance!=null) {
+					if(m_ServerInstance!=null && m_MTBChannelInputChangedEvent == null) {
 						m_ServerInstance.MTBChannelInputChangedEvent-=new MTBAMPTriggerOutputChannelInputChangedHandler(OnMTBChannelInputChanged);
 					}
 				}
@@ -182,13 +182,13 @@ public class MTBSlideScannerEventSink : MTBEventSink {
 			public event MTBSlideScannerPositionChangedHandler MTBPositionChangedEvent {
 				add {
 					m_MTBPositionChangedEvent+=value;
-					if(m_ServerInstance!=null) {
+					if(m_ServerInstance!=null && m_MTBPositionChangedEvent == value) {
 						m_ServerInstance.MTBPositionChangedEvent+=new MTBSlideScannerPositionChangedHandler(OnMTBPositionChangedEvent);
 					}
 				}
 				remove {
 					m_MTBPositionChangedEvent-=value;
-					if(m_ServerInstance!=null) {
+					if(m_ServerInstance!=null && m_MTBPositionChangedEvent == null) {
 						m_ServerInstance.MTBPositionChangedEvent-=new MTBSlideScannerPositionChangedHandler(OnMTBPositionChangedEvent);
 					}
 				}
@@ -197,13 +197,13 @@ public class MTBSlideScannerEventSink : MTBEventSink {
 			public event MTBSlideScannerTrayLoadHandler MTBTrayLoadEvent {
 				add {
 					m_MTBTrayLoadEvent+=value;
-					if(m_ServerInstance!=null) {
+					if(m_ServerInstance!=null && m_MTBTrayLoadEvent == value) {
 						m_ServerInstance.MTBTrayLoadEvent+=new MTBSlideScannerTrayLoadHandler(OnMTBTrayLoadEvent);
 					}
 				}
 				remove {
 					m_MTBTrayLoadEvent-=value;
-					if(m_ServerInstance!=null) {
+					if(m_ServerInstance!=null && m_MTBTrayLoadEvent == null) {
 						m_ServerInstance.MTBTrayLoadEvent-=new MTBSlideScannerTrayLoadHandler(OnMTBTrayLoadEvent);
 					}
 				}
@@ -212,13 +212,13 @@ public class MTBSlideScannerEventSink : MTBEventSink {
 			public event MTBSlideScannerSlotLEDStateChangedHandler MTBSlotLEDStateChangedEvent {
 				add {
 					m_MTBSlotLEDStateChangedEvent+=value;
-					if(m_ServerInstance!=null) {
+					if(m_ServerInstance!=null && m_MTBSlotLEDStateChangedEvent == value) {
 						m_ServerInstance.MTBSlotLEDStateChangedEvent+=new MTBSlideScannerSlotLEDStateChangedHandler(OnMTBSlotLEDStateChangedEvent);
 					}
 				}
 				remove {
 					m_MTBSlotLEDStateChangedEvent-=value;
-					if(m_ServerInstance!=null) {
+					if(m_ServerInstance!=null && m_MTBSlotLEDStateChangedEvent == null) {
 						m_ServerInstance.MTBSlotLEDStateChangedEvent-=new MTBSlideScannerSlotLEDStateChangedHandler(OnMTBSlotLEDStateChangedEvent);
 					}
 				}
@@ -227,13 +227,13 @@ public class MTBSlideScannerEventSink : MTBEventSink {
 			public event MTBSlideScannerSystemWorkingStateChangedHandler MTBSystemWorkingStateChangedEvent {
 				add {
 					m_MTBSystemWorkingStateChangedEvent+=value;
-					if(m_ServerInstance!=null) {
+					if(m_ServerInstance!=null && m_MTBSystemWorkingStateChangedEvent == value) {
 						m_ServerInstance.MTBSystemWorkingStateChangedEvent+=new MTBSlideScannerSystemWorkingStateChangedHandler(OnMTBSystemWorkingStateChangedEvent);
 					}
 				}
 				remove {
 					m_MTBSystemWorkingStateChangedEvent-=value;
-					if(m_ServerInstance!=null) {
+					if(m_ServerInstance!=null && m_MTBSystemWorkingStateChangedEvent == null) {
 						m_ServerInstance.MTBSystemWorkingStateChangedEvent-=new MTBSlideScannerSystemWorkingStateChangedHandler(OnMTBSystemWorkingStateChangedEvent);
 					}
 				}
@@ -334,13 +334,13 @@ public class MTBSlideScannerEventSink : MTBEventSink {
 			public event MTBSlideScannerTrayChangedHandler MTBSlideScannerTrayChangedEvent {
 				add {
 					m_MTBSlideScannerTrayChangedEvent+=value;
-					if(m_ServerInstance!=null) {
+					if(m_ServerInstance!=null && m_MTBSlideScannerTrayChangedEvent == value) {
 						m_ServerInstance.MTBSlideScannerTrayChangedEvent+=new MTBSlideScannerTrayChangedHandler(OnMTBSlideScannerTrayChangedEvent);
 					}
 				}
 				remove {
 					m_MTBSlideScannerTrayChangedEvent-=value;
-					if(m_ServerInstance!=null) {
+					if(m_ServerInstance!=null && m_MTBSlideScannerTrayChangedEvent == null) {
 						m_ServerInstance.MTBSlideScannerTrayChangedEvent-=new MTBSlideScannerTrayChangedHandler(OnMTBSlideScannerTrayChangedEvent);
 					}
 				}
@@ -349,13 +349,13 @@ public class MTBSlideScannerEventSink : MTBEventSink {
 			public event MTBSlideScannerTrayWorkingStateChangedHandler MTBSlideScannerTrayWorkingStateChangedEvent {
 				add {
 					m_MTBSlideScannerTrayWorkingStateChangedEvent+=value;
-					if(m_ServerInstance!=null) {
+					if(m_ServerInstance!=null && m_MTBSlideScannerTrayWorkingStateChangedEvent == value) {
 						m_ServerInstance.MTBSlideScannerTrayWorkingStateChangedEvent+=new MTBSlideScannerTrayWorkingStateChangedHandler(OnMTBSlideScannerTrayWorkingStateChangedEvent);
 					}
 				}
 				remove {
 					m_MTBSlideScannerTrayWorkingStateChangedEvent-=value;
-					if(m_ServerInstance!=null) {
+					if(m_ServerInstance!=null && m_MTBSlideScannerTrayWorkingStateChangedEvent == null) {
 						m_ServerInstance.MTBSlideScannerTrayWorkingStateChangedEvent-=new MTBSlideScannerTrayWorkingStateChangedHandler(OnMTBSlideScannerTrayWorkingStateChangedEvent);
 					}
 				}
@@ -429,13 +429,13 @@ public class MTBSlideScannerEventSink : MTBEventSink {
 			public event MTBFocusMappingOnOffChangedHandler MTBFocusMappingOnOffChangedEvent {
 				add {
 					m_MTBFocusMappingOnOffChangedEvent+=value;
-					if(m_ServerInstance!=null) {
+					if(m_ServerInstance!=null && m_MTBFocusMappingOnOffChangedEvent == value) {
 						m_ServerInstance.MTBFocusMappingOnOffChangedEvent+=new MTBFocusMappingOnOffChangedHandler(OnMTBFocusMappingOnOffChangedEvent);
 					}
 				}
 				remove {
 					m_MTBFocusMappingOnOffChangedEvent-=value;
-					if(m_ServerInstance!=null) {
+					if(m_ServerInstance!=null && m_MTBFocusMappingOnOffChangedEvent == null) {
 						m_ServerInstance.MTBFocusMappingOnOffChangedEvent-=new MTBFocusMappingOnOffChangedHandler(OnMTBFocusMappingOnOffChangedEvent);
 					}
 				}
@@ -444,13 +444,13 @@ public class MTBSlideScannerEventSink : MTBEventSink {
 			public event MTBFocusMappingModeChangedHandler MTBFocusMappingModeChangedEvent {
 				add {
 					m_MTBFocusMappingModeChangedEvent+=value;
-					if(m_ServerInstance!=null) {
+					if(m_ServerInstance!=null && m_MTBFocusMappingModeChangedEvent == value) {
 						m_ServerInstance.MTBFocusMappingModeChangedEvent+=new MTBFocusMappingModeChangedHandler(OnMTBFocusMappingModeChangedEvent);
 					}
 				}
 				remove {
 					m_MTBFocusMappingModeChangedEvent-=value;
-					if(m_ServerInstance!=null) {
+					if(m_ServerInstance!=null && m_MTBFocusMappingModeChangedEvent == null) {
 						m_ServerInstance.MTBFocusMappingModeChangedEvent-=new MTBFocusMappingModeChangedHandler(OnMTBFocusMappingModeChangedEvent);
 					}
 				}
