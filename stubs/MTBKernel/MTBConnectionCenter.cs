@@ -7,12 +7,14 @@ using System.Linq;
 using System.Threading;
 using ZENLELIO.MTB.Api;
 
+#pragma warning disable CS0067 // events that the stand-in never raises
+
 namespace ZENLELIO.MTB.ClientLayer
 {
 	/// <summary>
 	/// The connection point that MTBConnection talks to, over remoting or in-process.
 	/// </summary>
-	public class MTBConnectionCenter : MarshalByRefObject, IMTBConnection, IMTBClientHeartbeat
+	public class MTBConnectionCenter : MTBServerObject, IMTBConnection, IMTBClientHeartbeat
 	{
 		private readonly object m_Lock = new object();
 
@@ -26,15 +28,23 @@ namespace ZENLELIO.MTB.ClientLayer
 		private MTBLoggingLevel m_LoggingLevel = MTBLoggingLevel.Info;
 		private string m_ActiveConfigurationFile = "";
 
+		/// <summary>
+		/// The objects handed to every session.
+		/// </summary>
+		private readonly IMTBRoot m_Root;
+		private readonly IMTBConfiguration m_Configuration = new MTBConfiguration();
+		private readonly IMTBFwSettings m_FwSettings = new MTBFwSettings();
+		private readonly IMTBUtil m_Util;
+		private readonly IMTBMonitor m_Monitor = new MTBMonitor();
+		private readonly IMTBMaintenance m_Maintenance = new MTBMaintenance();
+
 		public MTBConnectionCenter(object objectForInternalUse)
 		{
 			ID = Guid.NewGuid().ToString();
+			var changer = new MTBReflectorChanger();
+			m_Root = new MTBRoot(changer);
+			m_Util = new MTBUtil(changer);
 			m_HeartbeatTimer = new Timer(OnHeartbeatTimer, null, 1000, 1000);
-		}
-
-		public override object InitializeLifetimeService()
-		{
-			return null;
 		}
 
 		public string ID { get; }
@@ -130,32 +140,44 @@ namespace ZENLELIO.MTB.ClientLayer
 
 		public IMTBRoot GetRoot(string ID)
 		{
-			throw new NotSupportedException();
+			return Session(ID, m_Root);
 		}
 
 		public IMTBConfiguration GetConfiguration(string ID)
 		{
-			throw new NotSupportedException();
+			return Session(ID, m_Configuration);
 		}
 
 		public IMTBFwSettings GetFwSettings(string ID)
 		{
-			throw new NotSupportedException();
+			return Session(ID, m_FwSettings);
 		}
 
 		public IMTBUtil GetUtil(string ID)
 		{
-			throw new NotSupportedException();
+			return Session(ID, m_Util);
 		}
 
 		public IMTBMonitor GetMTBMonitor(string ID)
 		{
-			throw new NotSupportedException();
+			return Session(ID, m_Monitor);
 		}
 
 		public IMTBMaintenance GetMaintenance(string ID)
 		{
-			throw new NotSupportedException();
+			return Session(ID, m_Maintenance);
+		}
+
+		/// <summary>
+		/// Hands a session's object to a logged in session.
+		/// </summary>
+		private T Session<T>(string id, T sessionObject)
+		{
+			lock (m_Lock)
+			{
+				CheckSession(id);
+			}
+			return sessionObject;
 		}
 
 		private void CheckSession(string id)
@@ -196,31 +218,6 @@ namespace ZENLELIO.MTB.ClientLayer
 			{
 				m_HeartbeatAnswers = heartbeatAnswers;
 				Log(answers.Count == 0 ? "The heartbeat is answered by no session." : "The heartbeat is answered by: " + heartbeatAnswers + ".");
-			}
-		}
-
-		/// <summary>
-		/// Calls each subscriber on its own; one that fails (a client that is gone) is removed.
-		/// </summary>
-		private static void Raise<T>(ref T handlers, Action<T> invoke) where T : Delegate
-		{
-			T current = handlers;
-			if (current == null)
-			{
-				return;
-			}
-
-			foreach (T handler in current.GetInvocationList())
-			{
-				try
-				{
-					invoke(handler);
-				}
-				catch (Exception ex)
-				{
-					Console.WriteLine("A subscriber failed and is removed: " + ex.Message);
-					handlers = (T)Delegate.Remove(handlers, handler);
-				}
 			}
 		}
 	}
