@@ -19,9 +19,9 @@ namespace ZENLELIO.MTB.ClientLayer
 		private readonly object m_Lock = new object();
 
 		/// <summary>
-		/// The logged in sessions; true once the session called Init.
+		/// The IDs of the logged in sessions.
 		/// </summary>
-		private readonly Dictionary<string, bool> m_Sessions = new Dictionary<string, bool>();
+		private readonly HashSet<string> m_Sessions = new HashSet<string>();
 		private readonly List<string> m_LogEntries = new List<string>();
 		private readonly Timer m_HeartbeatTimer;
 		private string m_HeartbeatAnswers = "";
@@ -108,7 +108,7 @@ namespace ZENLELIO.MTB.ClientLayer
 			ID = Guid.NewGuid().ToString();
 			lock (m_Lock)
 			{
-				m_Sessions.Add(ID, false);
+				m_Sessions.Add(ID);
 			}
 			Log(string.Format("Login of session {0} (culture '{1}').", ID, culture));
 		}
@@ -118,7 +118,6 @@ namespace ZENLELIO.MTB.ClientLayer
 			lock (m_Lock)
 			{
 				CheckSession(ID);
-				m_Sessions[ID] = true;
 			}
 			ConfigurationHasChanged = false;
 			Log(string.Format("Init of session {0}.", ID));
@@ -182,7 +181,7 @@ namespace ZENLELIO.MTB.ClientLayer
 
 		private void CheckSession(string id)
 		{
-			if (id == null || !m_Sessions.ContainsKey(id))
+			if (id == null || !m_Sessions.Contains(id))
 			{
 				throw new MTBException("The session {0} is not logged in.", MTBExceptionCode.ErrClientNotExists, id);
 			}

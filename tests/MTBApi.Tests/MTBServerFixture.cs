@@ -25,7 +25,6 @@ namespace ZENLELIO.MTB.Api.Tests
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
-                RedirectStandardInput = true,
             };
             m_Server = new Process { StartInfo = info };
             m_Server.OutputDataReceived += (sender, e) =>
