@@ -80,12 +80,8 @@ namespace ZENLELIO.MTB.Api
 		[DispId(2)]
 		void MTBConfigMismatchEvent(string[] componentNames);
 
-		/// <summary>
-		/// The method name differs from the delegate-style name on IMTBConnection, but COM binding
-		/// goes by DispId 3, so the name can change while the number cannot.
-		/// </summary>
 		[DispId(3)]
-		void MTBLoggingLevelChangedEventHandler(MTBLoggingLevel newLoggingLevel);
+		void MTBLoggingLevelChangedEvent(MTBLoggingLevel newLoggingLevel);
 
 		[DispId(4)]
 		void MTBServerLoggerEvent(string logMessage);
@@ -743,7 +739,7 @@ namespace ZENLELIO.MTB.Api
 		[DispId(1)]
 		void MTBLevelChangedEvent(Int32 level);
 		[DispId(2)]
-		void MTBPositionChangedEvent(Hashtable positions, Int32 level);
+		void MTBLevelPositionChangedEvent(Hashtable positions, Int32 level);
 
 		[DispId(3)]
 		void MTBWarmingUpChangedEvent(bool isWarmingUp);

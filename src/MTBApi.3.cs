@@ -595,11 +595,7 @@ public interface IMTBScript
 [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 public interface IMTBScriptEvents
 {
-    /// <summary>
-    /// The event carries no arguments, so a handler must read RunningState to learn which state the
-    /// script is in.
-    /// </summary>
-    [DispId(1)] void MTBScriptRunningStateChangedEvent();
+    [DispId(1)] void MTBScriptRunningStateChangedEvent(MTBScriptRunningState runningState);
 }
 /// <summary>
 /// This interface is hidden from COM, so GetHealthStatusXML and MTBSensorLoggingEvent are reachable

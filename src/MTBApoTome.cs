@@ -238,11 +238,8 @@ namespace ZENLELIO.MTB.Api
 		[DispId(1)]
 		void MTBOperationStateChangedEvent( MTBApoTomeOperationState state);
 
-		/// <summary>
-		/// This event carries a bool, while the Grid property is a double.
-		/// </summary>
 		[DispId(2)]
-		void MTBGridChangedEvent( bool grid);
+		void MTBGridChangedEvent( double grid);
 	} // interface IMTBApoTomeEvents
 }
 

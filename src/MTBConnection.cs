@@ -102,7 +102,7 @@ namespace ZENLELIO.MTB.Api
                     var properties = new Hashtable();
                     properties["portName"] = Guid.NewGuid().ToString();
                     properties["name"] = "uniqueIpc";
-                    properties["authorizedGroup"] = "Everyone";
+                    properties["authorizedGroup"] = WindowsIdentity.GetCurrent().Name;
                     properties["typeFilterLevel"] = "Full";
 
                     var formatterProperties = new Hashtable();

@@ -179,10 +179,12 @@ namespace ZENLELIO.MTB.Api
 
             try
             {
+                // a matrix without rows may be written as an empty element, which has no end element
+                bool isEmptyElement = reader.IsEmptyElement;
                 reader.Read();
 
                 // Matrix Serializing
-                while ( reader.Name == "Row" )
+                while ( !isEmptyElement && reader.Name == "Row" )
                 {
                     string[] ZeileDaten = reader.ReadElementContentAsString().Split( ',' );
                     List<T> ZeileParsed = new List<T>();
@@ -195,7 +197,10 @@ namespace ZENLELIO.MTB.Api
                     }
                     ListOfData.Add( ZeileParsed );
                 }
-                reader.ReadEndElement();
+                if ( !isEmptyElement )
+                {
+                    reader.ReadEndElement();
+                }
             }
             catch ( Exception ex )
             {

@@ -447,7 +447,7 @@ namespace ZENLELIO.MTB.Api
 	/// </summary>
 	[Guid("E5202847-98DD-45AE-ADE4-28826E877274")]
 	[ProgId("ZENLELIO.MTB2011.Api.MTBImmersionHandlingEventSink"), ClassInterface(ClassInterfaceType.None)]
-	[ComSourceInterfaces("ZENLELIO.MTB.Api.IMTBImmersionHandling, MTBApi, Version=3.5.10.0, Culture=neutral, PublicKeyToken=39820acb30580488")]
+	[ComSourceInterfaces("ZENLELIO.MTB.Api.IMTBImmersionHandlingEvents, MTBApi, Version=3.5.10.0, Culture=neutral, PublicKeyToken=39820acb30580488")]
 	public class MTBImmersionHandlingEventSink : MTBEventSink
 	{
 		// Members

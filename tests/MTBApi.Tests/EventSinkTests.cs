@@ -151,5 +151,31 @@ namespace ZENLELIO.MTB.Api.Tests
             }
             unadvised.Unadvise(proxy);
         }
+
+        [Fact]
+        public void ComSourceInterfacesNameTheRelayedEventsWithTheirParameters()
+        {
+            var unbound = new List<string>();
+            foreach (Type sinkType in typeof(MTBEventSink).Assembly.GetTypes())
+            {
+                var source = sinkType.GetCustomAttribute<System.Runtime.InteropServices.ComSourceInterfacesAttribute>();
+                foreach (string name in source == null ? new string[0] : source.Value.Split('\0').Where(n => n.Length > 0))
+                {
+                    Type events = sinkType.Assembly.GetType(name.Split(',')[0], true);
+                    foreach (MethodInfo method in events.GetMethods())
+                    {
+                        // COM binds a source method to the event of its name on the sink, or on its server interface
+                        EventInfo sinkEvent = sinkType.GetEvent(method.Name) ?? ServerInstance(sinkType)?.FieldType.GetEvent(method.Name);
+                        Type[] parameters = sinkEvent?.EventHandlerType.GetMethod("Invoke").GetParameters().Select(p => p.ParameterType).ToArray();
+                        if (parameters == null || !parameters.SequenceEqual(method.GetParameters().Select(p => p.ParameterType)))
+                        {
+                            unbound.Add(sinkType.Name + ": " + events.Name + "." + method.Name);
+                        }
+                    }
+                }
+            }
+
+            Assert.Empty(unbound);
+        }
     }
 }

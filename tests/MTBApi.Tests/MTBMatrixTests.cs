@@ -22,6 +22,7 @@ namespace ZENLELIO.MTB.Api.Tests
 
             Assert.Equal(ints.Data, RoundTrip(ints).Data);
             Assert.Equal(doubles.Data, RoundTrip(doubles).Data);
+            Assert.Equal(new int[0, 0], RoundTrip(new MTBMatrix<int>()).Data);
         }
 
         [Fact]
