@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Xml;
@@ -192,7 +193,7 @@ namespace ZENLELIO.MTB.Api
                     {
                         if ( !string.IsNullOrWhiteSpace( SpaltenDatum ) )
                         {
-                            ZeileParsed.Add( (T)Convert.ChangeType( SpaltenDatum, typeof(T) ) );
+                            ZeileParsed.Add( (T)Convert.ChangeType( SpaltenDatum, typeof(T), CultureInfo.InvariantCulture ) );
                         }
                     }
                     ListOfData.Add( ZeileParsed );
@@ -235,9 +236,10 @@ namespace ZENLELIO.MTB.Api
                 string[] ZeileDaten = new string[ColumnCount];
                 for ( int c = 0; c < ColumnCount; c++ )
                 {
-                    // "R" keeps every digit of a floating point value, so that ReadXml gets it back unchanged
+                    // "R" keeps every digit of a floating point value, and the invariant culture keeps ',' free
+                    // as the separator, so that ReadXml gets it back unchanged
                     T value = innerData[r, c];
-                    ZeileDaten[c] = value is double d ? d.ToString( "R" ) : value is float f ? f.ToString( "R" ) : Convert.ToString( value );
+                    ZeileDaten[c] = value is double d ? d.ToString( "R", CultureInfo.InvariantCulture ) : value is float f ? f.ToString( "R", CultureInfo.InvariantCulture ) : Convert.ToString( value, CultureInfo.InvariantCulture );
                 }
                 writer.WriteElementString( "Row", string.Join( ",", ZeileDaten ) );
             }

@@ -1,4 +1,6 @@
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using System.Xml.Serialization;
 using Xunit;
 
@@ -23,6 +25,17 @@ namespace ZENLELIO.MTB.Api.Tests
             Assert.Equal(ints.Data, RoundTrip(ints).Data);
             Assert.Equal(doubles.Data, RoundTrip(doubles).Data);
             Assert.Equal(new int[0, 0], RoundTrip(new MTBMatrix<int>()).Data);
+
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal(doubles.Data, RoundTrip(doubles).Data);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]
