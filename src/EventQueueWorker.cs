@@ -145,7 +145,7 @@ namespace ZENLELIO.MTB.Api
 		{
 			log.InfoFormat("[" + ID + "] Initialize");
 
-      Thread performWorkerThread = new Thread(PerformQueue) { IsBackground = IsBackground, Priority = Priority };
+			Thread performWorkerThread = new Thread(PerformQueue) { IsBackground = IsBackground, Priority = Priority };
 
 			if (!string.IsNullOrEmpty(ID))
 			{

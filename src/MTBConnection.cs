@@ -58,10 +58,10 @@ namespace ZENLELIO.MTB.Api
             try
             {
                 // Get application configuration setting from .config file
-                string tempString = ConfigurationManager.AppSettings["ExecMode"];
-                if ( tempString != null )
+                string execModeSetting = ConfigurationManager.AppSettings["ExecMode"];
+                if ( execModeSetting != null )
                 {
-                    execMode = int.Parse( tempString );
+                    execMode = int.Parse( execModeSetting );
                 }
             }
             catch
@@ -119,7 +119,7 @@ namespace ZENLELIO.MTB.Api
                 }
 
                 string uri = string.Format( "ipc://MTBServer_{0}.{1}.{2}/MTBServer", version.Major, version.Minor, version.Build );
-                Type server = System.Type.GetType( string.Format( "ZENLELIO.MTB.Api.IMTBConnection, MTBApi, Version={0}, Culture=neutral, PublicKeyToken=39820acb30580488", version ), true );
+                Type server = Type.GetType( string.Format( "ZENLELIO.MTB.Api.IMTBConnection, MTBApi, Version={0}, Culture=neutral, PublicKeyToken=39820acb30580488", version ), true );
                 m_RemoteMTBConnection = (IMTBConnection)Activator.GetObject( server, uri );
 
                 if ( m_RemoteMTBConnection == null )
@@ -146,12 +146,12 @@ namespace ZENLELIO.MTB.Api
             {
                 m_ConnectionEvent = new MTBConnectionEventSink();
                 m_ConnectionEvent.Advise( m_RemoteMTBConnection );
-                m_ConnectionEvent.MTBConnectionPossibleEvent +=  OnConnectionPossible ;
-                m_ConnectionEvent.MTBConfigMismatchEvent +=  OnConfigurationMismatch ;
-                m_ConnectionEvent.MTBLoggingLevelChangedEvent +=  OnLoggingLevelChanged ;
-                m_ConnectionEvent.MTBServerLoggerEvent +=  OnMTBServerLoggerEvent ;
-                m_ConnectionEvent.MTBConnectionFailedEvent +=  OnMTBConnectionFailedEvent ;
-                m_ConnectionEvent.MTBConnectionFailedFinishEvent +=  OnMTBConnectionFailedFinishEvent ;
+                m_ConnectionEvent.MTBConnectionPossibleEvent += OnConnectionPossible;
+                m_ConnectionEvent.MTBConfigMismatchEvent += OnConfigurationMismatch;
+                m_ConnectionEvent.MTBLoggingLevelChangedEvent += OnLoggingLevelChanged;
+                m_ConnectionEvent.MTBServerLoggerEvent += OnMTBServerLoggerEvent;
+                m_ConnectionEvent.MTBConnectionFailedEvent += OnMTBConnectionFailedEvent;
+                m_ConnectionEvent.MTBConnectionFailedFinishEvent += OnMTBConnectionFailedFinishEvent;
             }
             catch ( Exception ex )
             {
@@ -313,8 +313,8 @@ namespace ZENLELIO.MTB.Api
             m_RemoteMTBConnection.Login( culture, out id );
             m_ID = id;
 
-            m_ClientHeartbeatEvent.MTBClientHeartbeat +=  OnHeartbeat ;
-            m_RemoteMTBHeartbeat.MTBClientHeartbeat +=  m_ClientHeartbeatEvent.OnClientHeartbeat ;
+            m_ClientHeartbeatEvent.MTBClientHeartbeat += OnHeartbeat;
+            m_RemoteMTBHeartbeat.MTBClientHeartbeat += m_ClientHeartbeatEvent.OnClientHeartbeat;
         }
 
 
@@ -324,8 +324,8 @@ namespace ZENLELIO.MTB.Api
         /// <param name="id"></param>
         public void Logout ( string id )
         {
-            m_RemoteMTBHeartbeat.MTBClientHeartbeat -=  m_ClientHeartbeatEvent.OnClientHeartbeat ;
-            m_ClientHeartbeatEvent.MTBClientHeartbeat -=  OnHeartbeat ;
+            m_RemoteMTBHeartbeat.MTBClientHeartbeat -= m_ClientHeartbeatEvent.OnClientHeartbeat;
+            m_ClientHeartbeatEvent.MTBClientHeartbeat -= OnHeartbeat;
 
             m_RemoteMTBConnection.Logout( id );
         }
@@ -348,12 +348,12 @@ namespace ZENLELIO.MTB.Api
         {
             if ( m_ConnectionEvent != null )
             {
-                m_ConnectionEvent.MTBConnectionPossibleEvent -=  OnConnectionPossible ;
-                m_ConnectionEvent.MTBConfigMismatchEvent -=  OnConfigurationMismatch ;
-                m_ConnectionEvent.MTBLoggingLevelChangedEvent -=  OnLoggingLevelChanged ;
-                m_ConnectionEvent.MTBServerLoggerEvent -=  OnMTBServerLoggerEvent ;
-                m_ConnectionEvent.MTBConnectionFailedEvent -=  OnMTBConnectionFailedEvent ;
-                m_ConnectionEvent.MTBConnectionFailedFinishEvent -=  OnMTBConnectionFailedFinishEvent ;
+                m_ConnectionEvent.MTBConnectionPossibleEvent -= OnConnectionPossible;
+                m_ConnectionEvent.MTBConfigMismatchEvent -= OnConfigurationMismatch;
+                m_ConnectionEvent.MTBLoggingLevelChangedEvent -= OnLoggingLevelChanged;
+                m_ConnectionEvent.MTBServerLoggerEvent -= OnMTBServerLoggerEvent;
+                m_ConnectionEvent.MTBConnectionFailedEvent -= OnMTBConnectionFailedEvent;
+                m_ConnectionEvent.MTBConnectionFailedFinishEvent -= OnMTBConnectionFailedFinishEvent;
                 m_ConnectionEvent.Unadvise( m_RemoteMTBConnection );
             }
         }

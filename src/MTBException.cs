@@ -31,7 +31,7 @@ namespace ZENLELIO.MTB.Api
         /// </summary>
         public MTBException ()
         {
-            HResult = unchecked( (int)0x80041000 );
+            HResult = (int)MTBExceptionCode.ErrMTBGeneral;
         }
 
 
@@ -42,7 +42,7 @@ namespace ZENLELIO.MTB.Api
         public MTBException ( string message )
             : base( message )
         {
-            HResult = unchecked( (int)0x80041000 );
+            HResult = (int)MTBExceptionCode.ErrMTBGeneral;
             TraceError();
         }
 
@@ -55,7 +55,7 @@ namespace ZENLELIO.MTB.Api
         public MTBException ( string message, params object[] additionalInfos )
             : base( message )
         {
-            HResult = unchecked( (int)0x80041000 );
+            HResult = (int)MTBExceptionCode.ErrMTBGeneral;
             m_AdditionalInfos = additionalInfos;
             TraceError();
         }
@@ -69,7 +69,7 @@ namespace ZENLELIO.MTB.Api
         public MTBException ( string message, Exception inner )
             : base( message, inner )
         {
-            HResult = unchecked( (int)0x80041000 );
+            HResult = (int)MTBExceptionCode.ErrMTBGeneral;
             TraceError();
         }
 
@@ -83,7 +83,7 @@ namespace ZENLELIO.MTB.Api
         public MTBException ( string message, Exception inner, params object[] additionalInfos )
             : base( message, inner )
         {
-            HResult = unchecked( (int)0x80041000 );
+            HResult = (int)MTBExceptionCode.ErrMTBGeneral;
             m_AdditionalInfos = additionalInfos;
             TraceError();
         }
