@@ -20,7 +20,7 @@ namespace ZENLELIO.MTB.Api
         /// Backing delegate for the event; it stays null until the first handler is added, and
         /// OnAxisTriggerModeChanged only forwards when it is non-null.
         /// </summary>
-        private MTBAxisTriggerModeChangedHandler _MTBAxisTriggerModeChangedEvent;
+        private MTBAxisTriggerModeChangedHandler m_MTBAxisTriggerModeChangedEvent;
         /// <summary>
         /// Event raised when trigger has changed
         /// </summary>
@@ -31,12 +31,12 @@ namespace ZENLELIO.MTB.Api
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                _MTBAxisTriggerModeChangedEvent += value;
+                m_MTBAxisTriggerModeChangedEvent += value;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                _MTBAxisTriggerModeChangedEvent -= value;
+                m_MTBAxisTriggerModeChangedEvent -= value;
             }
         }
         /// <summary>
@@ -46,11 +46,11 @@ namespace ZENLELIO.MTB.Api
         public void OnAxisTriggerModeChanged(MTBAxisTriggerMode triggerMode)
         {
             // With no subscriber the trigger mode change is dropped silently instead of throwing.
-            if (_MTBAxisTriggerModeChangedEvent != null)
+            if (m_MTBAxisTriggerModeChangedEvent != null)
             {
                 // The value is passed unchanged and may combine several flags, e.g. TriggerIn |
                 // TriggerOutOnStep arrives as 0x05.
-                _MTBAxisTriggerModeChangedEvent(triggerMode);
+                m_MTBAxisTriggerModeChangedEvent(triggerMode);
             }
         }
 

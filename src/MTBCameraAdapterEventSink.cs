@@ -20,7 +20,7 @@ namespace ZENLELIO.MTB.Api
         /// Backing delegate for the event; it stays null until the first handler is added, and
         /// OnMTBCameraIDChanged only forwards when it is non-null.
         /// </summary>
-        private MTBCameraAdapterCameraIDChangedHandler _MTBCameraIDChangedEvent;
+        private MTBCameraAdapterCameraIDChangedHandler m_MTBCameraIDChangedEvent;
         /// <summary>
         /// Event raised when camera id has changed
         /// </summary>
@@ -31,12 +31,12 @@ namespace ZENLELIO.MTB.Api
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                _MTBCameraIDChangedEvent += value;
+                m_MTBCameraIDChangedEvent += value;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                _MTBCameraIDChangedEvent -= value;
+                m_MTBCameraIDChangedEvent -= value;
             }
         }
         /// <summary>
@@ -48,12 +48,12 @@ namespace ZENLELIO.MTB.Api
         {
             // With no subscriber the notification is dropped silently instead of throwing a
             // NullReferenceException.
-            if (_MTBCameraIDChangedEvent != null)
+            if (m_MTBCameraIDChangedEvent != null)
             {
                 // Handlers run on the thread that raised the change, in subscription order; an
                 // exception from one handler stops the later ones and propagates to the raising
                 // adapter.
-                _MTBCameraIDChangedEvent(cameraID);
+                m_MTBCameraIDChangedEvent(cameraID);
             }
         }
 

@@ -22,13 +22,13 @@ namespace ZENLELIO.MTB.Api {
             add {
                 this.m_MTBPatternChangedEvent = ((MTBLEDArray3PatternChangedHandler)(Delegate.Combine(this.m_MTBPatternChangedEvent, value)));
                 if ((this.m_ServerInstance != null) && m_MTBPatternChangedEvent == value) {
-                    m_ServerInstance.MTBPatternChangedEvent += new MTBLEDArray3PatternChangedHandler(this.OnPatternChanged);;
+                    m_ServerInstance.MTBPatternChangedEvent += new MTBLEDArray3PatternChangedHandler(this.OnPatternChanged);
                 }
             }
             remove {
                 this.m_MTBPatternChangedEvent = ((MTBLEDArray3PatternChangedHandler)(Delegate.Remove(this.m_MTBPatternChangedEvent, value)));
                 if ((this.m_ServerInstance != null) && m_MTBPatternChangedEvent == null) {
-                    m_ServerInstance.MTBPatternChangedEvent -= new MTBLEDArray3PatternChangedHandler(this.OnPatternChanged);;
+                    m_ServerInstance.MTBPatternChangedEvent -= new MTBLEDArray3PatternChangedHandler(this.OnPatternChanged);
                 }
             }
         }

@@ -35,7 +35,7 @@ namespace ZENLELIO.MTB.Api {
                 if ((this.m_ServerInstance != null) && m_MTBPatternChangedEvent == value) {
                     // Only while advised does adding a handler also attach this sink's relay
                     // method to the server event.
-                    m_ServerInstance.MTBPatternChangedEvent += new MTBLEDArraySampleFinderPatternChangedHandler(this.OnMTBPatternChangedEvent);;
+                    m_ServerInstance.MTBPatternChangedEvent += new MTBLEDArraySampleFinderPatternChangedHandler(this.OnMTBPatternChangedEvent);
                 }
             }
             remove {
@@ -43,7 +43,7 @@ namespace ZENLELIO.MTB.Api {
                 // Delegate.Remove then returns its first argument.
                 this.m_MTBPatternChangedEvent = ((MTBLEDArraySampleFinderPatternChangedHandler)(Delegate.Remove(this.m_MTBPatternChangedEvent, value)));
                 if ((this.m_ServerInstance != null) && m_MTBPatternChangedEvent == null) {
-                    m_ServerInstance.MTBPatternChangedEvent -= new MTBLEDArraySampleFinderPatternChangedHandler(this.OnMTBPatternChangedEvent);;
+                    m_ServerInstance.MTBPatternChangedEvent -= new MTBLEDArraySampleFinderPatternChangedHandler(this.OnMTBPatternChangedEvent);
                 }
             }
         }
@@ -52,13 +52,13 @@ namespace ZENLELIO.MTB.Api {
             add {
                 this.m_MTBBitmaskPatternChangedEvent = ((MTBLEDArraySampleFinderBitmaskPatternChangedHandler)(Delegate.Combine(this.m_MTBBitmaskPatternChangedEvent, value)));
                 if ((this.m_ServerInstance != null) && m_MTBBitmaskPatternChangedEvent == value) {
-                    m_ServerInstance.MTBBitmaskPatternChangedEvent += new MTBLEDArraySampleFinderBitmaskPatternChangedHandler(this.OnMTBBitmaskPatternChangedEvent);;
+                    m_ServerInstance.MTBBitmaskPatternChangedEvent += new MTBLEDArraySampleFinderBitmaskPatternChangedHandler(this.OnMTBBitmaskPatternChangedEvent);
                 }
             }
             remove {
                 this.m_MTBBitmaskPatternChangedEvent = ((MTBLEDArraySampleFinderBitmaskPatternChangedHandler)(Delegate.Remove(this.m_MTBBitmaskPatternChangedEvent, value)));
                 if ((this.m_ServerInstance != null) && m_MTBBitmaskPatternChangedEvent == null) {
-                    m_ServerInstance.MTBBitmaskPatternChangedEvent -= new MTBLEDArraySampleFinderBitmaskPatternChangedHandler(this.OnMTBBitmaskPatternChangedEvent);;
+                    m_ServerInstance.MTBBitmaskPatternChangedEvent -= new MTBLEDArraySampleFinderBitmaskPatternChangedHandler(this.OnMTBBitmaskPatternChangedEvent);
                 }
             }
         }
@@ -67,13 +67,13 @@ namespace ZENLELIO.MTB.Api {
             add {
                 this.m_MTBSubPatternCountChangedEvent = ((MTBLEDArraySampleFinderSubPatternCountChangedHandler)(Delegate.Combine(this.m_MTBSubPatternCountChangedEvent, value)));
                 if ((this.m_ServerInstance != null) && m_MTBSubPatternCountChangedEvent == value) {
-                    m_ServerInstance.MTBSubPatternCountChangedEvent += new MTBLEDArraySampleFinderSubPatternCountChangedHandler(this.OnMTBSubPatternCountChangedEvent);;
+                    m_ServerInstance.MTBSubPatternCountChangedEvent += new MTBLEDArraySampleFinderSubPatternCountChangedHandler(this.OnMTBSubPatternCountChangedEvent);
                 }
             }
             remove {
                 this.m_MTBSubPatternCountChangedEvent = ((MTBLEDArraySampleFinderSubPatternCountChangedHandler)(Delegate.Remove(this.m_MTBSubPatternCountChangedEvent, value)));
                 if ((this.m_ServerInstance != null) && m_MTBSubPatternCountChangedEvent == null) {
-                    m_ServerInstance.MTBSubPatternCountChangedEvent -= new MTBLEDArraySampleFinderSubPatternCountChangedHandler(this.OnMTBSubPatternCountChangedEvent);;
+                    m_ServerInstance.MTBSubPatternCountChangedEvent -= new MTBLEDArraySampleFinderSubPatternCountChangedHandler(this.OnMTBSubPatternCountChangedEvent);
                 }
             }
         }
@@ -82,13 +82,13 @@ namespace ZENLELIO.MTB.Api {
             add {
                 this.m_MTBSelectedSubPatternChangedEvent = ((MTBLEDArraySampleFinderSelectedSubPatternChangedHandler)(Delegate.Combine(this.m_MTBSelectedSubPatternChangedEvent, value)));
                 if ((this.m_ServerInstance != null) && m_MTBSelectedSubPatternChangedEvent == value) {
-                    m_ServerInstance.MTBSelectedSubPatternChangedEvent += new MTBLEDArraySampleFinderSelectedSubPatternChangedHandler(this.OnMTBSelectedSubPatternChangedEvent);;
+                    m_ServerInstance.MTBSelectedSubPatternChangedEvent += new MTBLEDArraySampleFinderSelectedSubPatternChangedHandler(this.OnMTBSelectedSubPatternChangedEvent);
                 }
             }
             remove {
                 this.m_MTBSelectedSubPatternChangedEvent = ((MTBLEDArraySampleFinderSelectedSubPatternChangedHandler)(Delegate.Remove(this.m_MTBSelectedSubPatternChangedEvent, value)));
                 if ((this.m_ServerInstance != null) && m_MTBSelectedSubPatternChangedEvent == null) {
-                    m_ServerInstance.MTBSelectedSubPatternChangedEvent -= new MTBLEDArraySampleFinderSelectedSubPatternChangedHandler(this.OnMTBSelectedSubPatternChangedEvent);;
+                    m_ServerInstance.MTBSelectedSubPatternChangedEvent -= new MTBLEDArraySampleFinderSelectedSubPatternChangedHandler(this.OnMTBSelectedSubPatternChangedEvent);
                 }
             }
         }
@@ -97,13 +97,13 @@ namespace ZENLELIO.MTB.Api {
             add {
                 this.m_MTBOperationModeChangedEvent = ((MTBLEDArraySampleFinderOperationModeChangedHandler)(Delegate.Combine(this.m_MTBOperationModeChangedEvent, value)));
                 if ((this.m_ServerInstance != null) && m_MTBOperationModeChangedEvent == value) {
-                    m_ServerInstance.MTBOperationModeChangedEvent += new MTBLEDArraySampleFinderOperationModeChangedHandler(this.OnMTBOperationModeChangedEvent);;
+                    m_ServerInstance.MTBOperationModeChangedEvent += new MTBLEDArraySampleFinderOperationModeChangedHandler(this.OnMTBOperationModeChangedEvent);
                 }
             }
             remove {
                 this.m_MTBOperationModeChangedEvent = ((MTBLEDArraySampleFinderOperationModeChangedHandler)(Delegate.Remove(this.m_MTBOperationModeChangedEvent, value)));
                 if ((this.m_ServerInstance != null) && m_MTBOperationModeChangedEvent == null) {
-                    m_ServerInstance.MTBOperationModeChangedEvent -= new MTBLEDArraySampleFinderOperationModeChangedHandler(this.OnMTBOperationModeChangedEvent);;
+                    m_ServerInstance.MTBOperationModeChangedEvent -= new MTBLEDArraySampleFinderOperationModeChangedHandler(this.OnMTBOperationModeChangedEvent);
                 }
             }
         }
@@ -112,13 +112,13 @@ namespace ZENLELIO.MTB.Api {
             add {
                 this.m_MTBTriggerBufferEntryExtendedChangedEvent = ((MTBLEDArraySampleFinderTriggerBufferEntryExtendedChangedHandler)(Delegate.Combine(this.m_MTBTriggerBufferEntryExtendedChangedEvent, value)));
                 if ((this.m_ServerInstance != null) && m_MTBTriggerBufferEntryExtendedChangedEvent == value) {
-                    m_ServerInstance.MTBTriggerBufferEntryExtendedChangedEvent += new MTBLEDArraySampleFinderTriggerBufferEntryExtendedChangedHandler(this.OnMTBTriggerBufferEntryExtendedChangedEvent);;
+                    m_ServerInstance.MTBTriggerBufferEntryExtendedChangedEvent += new MTBLEDArraySampleFinderTriggerBufferEntryExtendedChangedHandler(this.OnMTBTriggerBufferEntryExtendedChangedEvent);
                 }
             }
             remove {
                 this.m_MTBTriggerBufferEntryExtendedChangedEvent = ((MTBLEDArraySampleFinderTriggerBufferEntryExtendedChangedHandler)(Delegate.Remove(this.m_MTBTriggerBufferEntryExtendedChangedEvent, value)));
                 if ((this.m_ServerInstance != null) && m_MTBTriggerBufferEntryExtendedChangedEvent == null) {
-                    m_ServerInstance.MTBTriggerBufferEntryExtendedChangedEvent -= new MTBLEDArraySampleFinderTriggerBufferEntryExtendedChangedHandler(this.OnMTBTriggerBufferEntryExtendedChangedEvent);;
+                    m_ServerInstance.MTBTriggerBufferEntryExtendedChangedEvent -= new MTBLEDArraySampleFinderTriggerBufferEntryExtendedChangedHandler(this.OnMTBTriggerBufferEntryExtendedChangedEvent);
                 }
             }
         }

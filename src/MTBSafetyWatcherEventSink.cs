@@ -23,13 +23,13 @@ namespace ZENLELIO.MTB.Api {
             add {
                 this.m_MTBStatusChangedEvent = ((MTBSafetyWatcherStatusChangedHandler)(Delegate.Combine(this.m_MTBStatusChangedEvent, value)));
                 if ((this.m_ServerInstance != null) && m_MTBStatusChangedEvent == value) {
-                    m_ServerInstance.MTBStatusChangedEvent += new MTBSafetyWatcherStatusChangedHandler(this.OnMTBStatusChangedEvent);;
+                    m_ServerInstance.MTBStatusChangedEvent += new MTBSafetyWatcherStatusChangedHandler(this.OnMTBStatusChangedEvent);
                 }
             }
             remove {
                 this.m_MTBStatusChangedEvent = ((MTBSafetyWatcherStatusChangedHandler)(Delegate.Remove(this.m_MTBStatusChangedEvent, value)));
                 if ((this.m_ServerInstance != null) && m_MTBStatusChangedEvent == null) {
-                    m_ServerInstance.MTBStatusChangedEvent -= new MTBSafetyWatcherStatusChangedHandler(this.OnMTBStatusChangedEvent);;
+                    m_ServerInstance.MTBStatusChangedEvent -= new MTBSafetyWatcherStatusChangedHandler(this.OnMTBStatusChangedEvent);
                 }
             }
         }

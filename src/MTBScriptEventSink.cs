@@ -23,13 +23,13 @@ namespace ZENLELIO.MTB.Api {
             add {
                 this.m_MTBScriptRunningStateChangedEvent = ((MTBScriptRunningStateChangedHandler)(Delegate.Combine(this.m_MTBScriptRunningStateChangedEvent, value)));
                 if ((this.m_ServerInstance != null) && m_MTBScriptRunningStateChangedEvent == value) {
-                    m_ServerInstance.MTBScriptRunningStateChangedEvent += new MTBScriptRunningStateChangedHandler(this.OnMTBScriptRunningStateChangedEvent);;
+                    m_ServerInstance.MTBScriptRunningStateChangedEvent += new MTBScriptRunningStateChangedHandler(this.OnMTBScriptRunningStateChangedEvent);
                 }
             }
             remove {
                 this.m_MTBScriptRunningStateChangedEvent = ((MTBScriptRunningStateChangedHandler)(Delegate.Remove(this.m_MTBScriptRunningStateChangedEvent, value)));
                 if ((this.m_ServerInstance != null) && m_MTBScriptRunningStateChangedEvent == null) {
-                    m_ServerInstance.MTBScriptRunningStateChangedEvent -= new MTBScriptRunningStateChangedHandler(this.OnMTBScriptRunningStateChangedEvent);;
+                    m_ServerInstance.MTBScriptRunningStateChangedEvent -= new MTBScriptRunningStateChangedHandler(this.OnMTBScriptRunningStateChangedEvent);
                 }
             }
         }

@@ -26,13 +26,13 @@ namespace ZENLELIO.MTB.Api {
             add {
                 this.m_MTBSnapReceivedEvent = ((MTBSharedMemoryImageSnapReceivedHandler)(Delegate.Combine(this.m_MTBSnapReceivedEvent, value)));
                 if ((this.m_ServerInstance != null) && m_MTBSnapReceivedEvent == value) {
-                    m_ServerInstance.MTBSharedMemoryImageSnapReceivedEvent += new MTBSharedMemoryImageSnapReceivedHandler(this.OnSnapReceived);;
+                    m_ServerInstance.MTBSharedMemoryImageSnapReceivedEvent += new MTBSharedMemoryImageSnapReceivedHandler(this.OnSnapReceived);
                 }
             }
             remove {
                 this.m_MTBSnapReceivedEvent = ((MTBSharedMemoryImageSnapReceivedHandler)(Delegate.Remove(this.m_MTBSnapReceivedEvent, value)));
                 if ((this.m_ServerInstance != null) && m_MTBSnapReceivedEvent == null) {
-                    m_ServerInstance.MTBSharedMemoryImageSnapReceivedEvent -= new MTBSharedMemoryImageSnapReceivedHandler(this.OnSnapReceived);;
+                    m_ServerInstance.MTBSharedMemoryImageSnapReceivedEvent -= new MTBSharedMemoryImageSnapReceivedHandler(this.OnSnapReceived);
                 }
             }
         }

@@ -28,13 +28,13 @@ namespace ZENLELIO.MTB.Api {
             add {
                 this.m_MTBStageLoadWorkHandlingEnabledEvent = ((MTBStageLoadWorkHandlingEnabledHandler)(Delegate.Combine(this.m_MTBStageLoadWorkHandlingEnabledEvent, value)));
                 if ((this.m_ServerInstance != null) && m_MTBStageLoadWorkHandlingEnabledEvent == value) {
-                    m_ServerInstance.MTBStageLoadWorkHandlingEnabledEvent += new MTBStageLoadWorkHandlingEnabledHandler(this.OnMTBStageLoadWorkHandlingEnabledEvent);;
+                    m_ServerInstance.MTBStageLoadWorkHandlingEnabledEvent += new MTBStageLoadWorkHandlingEnabledHandler(this.OnMTBStageLoadWorkHandlingEnabledEvent);
                 }
             }
             remove {
                 this.m_MTBStageLoadWorkHandlingEnabledEvent = ((MTBStageLoadWorkHandlingEnabledHandler)(Delegate.Remove(this.m_MTBStageLoadWorkHandlingEnabledEvent, value)));
                 if ((this.m_ServerInstance != null) && m_MTBStageLoadWorkHandlingEnabledEvent == null) {
-                    m_ServerInstance.MTBStageLoadWorkHandlingEnabledEvent -= new MTBStageLoadWorkHandlingEnabledHandler(this.OnMTBStageLoadWorkHandlingEnabledEvent);;
+                    m_ServerInstance.MTBStageLoadWorkHandlingEnabledEvent -= new MTBStageLoadWorkHandlingEnabledHandler(this.OnMTBStageLoadWorkHandlingEnabledEvent);
                 }
             }
         }
@@ -58,13 +58,13 @@ namespace ZENLELIO.MTB.Api {
             add {
                 this.m_MTBStageLoadLocationChangedEvent = ((MTBStageLoadLocationChangedHandler)(Delegate.Combine(this.m_MTBStageLoadLocationChangedEvent, value)));
                 if ((this.m_ServerInstance != null) && m_MTBStageLoadLocationChangedEvent == value) {
-                    m_ServerInstance.MTBStageLoadLocationChangedEvent += new MTBStageLoadLocationChangedHandler(this.OnMTBStageLoadLocationChangedEvent);;
+                    m_ServerInstance.MTBStageLoadLocationChangedEvent += new MTBStageLoadLocationChangedHandler(this.OnMTBStageLoadLocationChangedEvent);
                 }
             }
             remove {
                 this.m_MTBStageLoadLocationChangedEvent = ((MTBStageLoadLocationChangedHandler)(Delegate.Remove(this.m_MTBStageLoadLocationChangedEvent, value)));
                 if ((this.m_ServerInstance != null) && m_MTBStageLoadLocationChangedEvent == null) {
-                    m_ServerInstance.MTBStageLoadLocationChangedEvent -= new MTBStageLoadLocationChangedHandler(this.OnMTBStageLoadLocationChangedEvent);;
+                    m_ServerInstance.MTBStageLoadLocationChangedEvent -= new MTBStageLoadLocationChangedHandler(this.OnMTBStageLoadLocationChangedEvent);
                 }
             }
         }
