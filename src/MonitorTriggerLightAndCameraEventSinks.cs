@@ -500,7 +500,7 @@ namespace ZENLELIO.MTB.Api
 	}
 	#endregion
 
-	#region MTBMCAOTFEventSink
+	#region MTBMultiChannelAOTFEventSink
 	[Guid("E52027D7-98DD-45AE-ADE4-28826E877274")]
 	[ComSourceInterfaces("ZENLELIO.MTB.Api.IMTBMultiChannelAOTFEvents, MTBApi, Version=3.5.10.0, Culture=neutral, PublicKeyToken=39820acb30580488")]
 	[ProgId("ZENLELIO.MTB2011.Api.MTBMultiChannelAOTFEventSink")]
